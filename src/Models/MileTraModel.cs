@@ -1,0 +1,118 @@
+using System.Reflection;
+using System.Runtime.InteropServices;
+using Google.Protobuf;
+using MileTra;
+
+namespace Flow_Capture_Connect.Models;
+
+public class MileTraModel
+{
+    /// <summary>
+    /// Every entry point below binds to this native library by name, so it must ship alongside the
+    /// executable.
+    /// </summary>
+    const string LIB_NAME = "miletra.dll";
+    
+    [DllImport(LIB_NAME, CharSet = CharSet.Unicode, SetLastError = true)]
+    static extern void raygun_registerSignalHandlers();
+    [DllImport(LIB_NAME, CharSet = CharSet.Unicode, SetLastError = true)]
+    static extern int dormebex_freeResp(IntPtr respBuffer);
+    [DllImport(LIB_NAME, CharSet = CharSet.Unicode, SetLastError = true)]
+    static extern IntPtr dormebex_create(
+        byte[] reqBuffer,
+        uint reqBufferLen);
+    
+    [DllImport(LIB_NAME, CharSet = CharSet.Unicode, SetLastError = true)]
+    static extern int dormebex_disconnect(IntPtr contextPtr);
+   
+    [DllImport(LIB_NAME, CharSet = CharSet.Unicode, SetLastError = true)]
+    static extern int dormebex_authenticateDevice(
+        IntPtr contextPtr,
+        ref IntPtr respBuffer,
+        ref uint respBufferLen);
+    [DllImport(LIB_NAME, CharSet = CharSet.Unicode, SetLastError = true)]
+    static extern int dormebex_authenticateDeviceToken(
+        IntPtr contextPtr, 
+        byte[] reqBuffer,
+        uint reqBufferLen, 
+        ref IntPtr respBuffer,
+        ref uint respBufferLen);
+    [DllImport(LIB_NAME, CharSet = CharSet.Unicode, SetLastError = true)]
+    static extern int dormebex_isAuthenticated(IntPtr contextPtr);
+
+    [DllImport(LIB_NAME, CharSet = CharSet.Unicode, SetLastError = true)]
+    static extern int dormebex_getProjectsAndAssets(IntPtr contextPtr, 
+        byte[] reqBuffer,
+        uint reqBufferLen,                  
+        ref IntPtr respBuffer,
+        ref uint respBufferLen);   
+    
+    [DllImport(LIB_NAME, CharSet = CharSet.Unicode, SetLastError = true)]
+    static extern int dormebex_downloadAssetThumbnail(IntPtr contextp, byte[] req, uint req_size, ref IntPtr resp, ref uint resp_size);
+    [DllImport(LIB_NAME, CharSet = CharSet.Unicode, SetLastError = true)]
+    static extern int dormebex_downloadGroupPoster(IntPtr contextp, byte[] req, uint req_size, ref IntPtr resp, ref uint resp_size);
+    [DllImport(LIB_NAME, CharSet = CharSet.Unicode, SetLastError = true)]
+    static extern int dormebex_checkVersionConnect(IntPtr contextp, byte[] req, uint req_size, ref IntPtr resp, ref uint resp_size);
+
+    public static nint mileTraContext = IntPtr.Zero;
+     /// <summary>
+     /// Creates the native context lazily on first call and caches it. There is no lock, so two
+     /// threads making the first call at once could each create a context.
+     /// </summary>
+     public static nint MileTra_GetContext()
+     {
+         if (mileTraContext == IntPtr.Zero)
+         {
+             var createReq = new dormebex_createReq()
+             {
+                 BaseApiUrl = "https://api.service.example",
+                 AppVersion = Assembly.GetCallingAssembly().GetName().Version.ToString()
+             };
+             var reqBytes = createReq.ToByteArray();
+             var reqBytesLen = (uint)reqBytes.Length;
+             mileTraContext = dormebex_create(reqBytes, reqBytesLen);
+         }
+         
+         return mileTraContext;
+     }
+     public static void RegisterSignalHandlers()
+     {
+         raygun_registerSignalHandlers();
+     }
+     
+     /// <summary>
+     /// Requires MileTra_GetContext to have run first; otherwise this passes a zero context.
+     /// The native side fills the buffer and size, and the bytes are copied into managed memory
+     /// before the buffer is freed, so the parsed object never points at native memory.
+     /// </summary>
+     public static dormebex_authenticateDeviceResp GetAuthenticationDeviceObject()
+     {
+         var resp = IntPtr.Zero;
+         uint respSize = 0;
+         var result = dormebex_authenticateDevice(mileTraContext, ref resp, ref respSize);
+         
+         var managedBytes = new byte[(int)respSize];
+         Marshal.Copy(resp, managedBytes, 0, (int)respSize);
+         
+         dormebex_authenticateDeviceResp respResult = new();
+         respResult.MergeFrom(managedBytes);
+         var encode =  dormebex_freeResp(resp);
+         
+         return respResult;
+     }
+     
+     /// <summary>
+     /// Only a native return value of exactly 1 counts as authenticated.
+     /// </summary>
+     public static bool DeviceAuthenticated()
+     {
+         if (dormebex_isAuthenticated(mileTraContext) == 1) return true;
+       
+       return false;
+     }
+
+     public static void Disconnect()
+     {
+         var result = dormebex_disconnect(mileTraContext);
+     }
+}

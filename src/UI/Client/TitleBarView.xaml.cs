@@ -1,0 +1,22 @@
+using System.Windows.Controls;
+
+namespace Flow_Capture_Connect.UI.Client
+{
+    /// <summary>
+    /// Minimal UserControl to satisfy XAML references. The XAML defines its runtime content.
+    /// </summary>
+    public partial class TitleBarView : UserControl
+    {
+        #region Constructor
+
+        /// <summary>Create the code-behind and initialize XAML.</summary>
+        public TitleBarView()
+        {
+            // Without this call, nothing declared in the matching XAML file is loaded into the
+            // control.
+            InitializeComponent();
+        }
+
+        #endregion
+    }
+}

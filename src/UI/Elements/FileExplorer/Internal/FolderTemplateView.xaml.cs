@@ -1,0 +1,25 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace Flow_Capture_Connect.UI.Elements.FileExplorer.Internal
+{
+    /// <summary>
+    /// Interaction logic for FolderTemplateView.xaml
+    /// </summary>
+    public partial class FolderTemplateView : UserControl
+    {
+        public FolderTemplateView()
+        {
+            InitializeComponent();
+        }
+
+        private void DragPanelView_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            // Throws if DataContext is another type; a null context fails on the next line.
+            DirectoryItemViewModel ctx = (DirectoryItemViewModel)DataContext;
+            // Each click flips selection, so a second click deselects the row.
+            ctx.IsSelected = !ctx.IsSelected;
+        }
+    }
+}
