@@ -1,0 +1,5 @@
+namespace Flow_Capture_Connect.Messages;
+
+public class HideNewConnectionViewMessage
+{
+}

@@ -1,0 +1,6 @@
+namespace Flow_Capture_Connect.Services;
+
+public interface IClipboardService
+{
+    void CopyText(string text);
+}

@@ -1,0 +1,6 @@
+namespace Flow_Capture_Connect.Services;
+
+public interface IMessageBoxService
+{
+    void ShowErrorMessage(string message);
+}
