@@ -101,6 +101,105 @@ public class MileTraModel
          return respResult;
      }
      
+     public static (dormebex_company_t[], dormebex_breadcrumb_t[]) MileTra_GetCompanies()
+     {
+         var resp = GetProjectsAndAssets(new dormebex_getProjectsAndAssetsReq
+         {
+             ParentType = dormebex_getProjectsAndAssetsReq.Types.ParentType.None
+         });
+
+         if (resp == null) return (Array.Empty<dormebex_company_t>(), Array.Empty<dormebex_breadcrumb_t>());
+
+         return (resp.Companies.ToArray(), resp.Breadcrumbs.ToArray());
+     }
+
+     public static (dormebex_group_t[], dormebex_breadcrumb_t[]) MileTra_GetProductions(string companyId)
+     {
+         var resp = GetProjectsAndAssets(new dormebex_getProjectsAndAssetsReq
+         {
+             ParentId = companyId,
+             ParentType = dormebex_getProjectsAndAssetsReq.Types.ParentType.Company
+         });
+
+         if (resp == null) return (Array.Empty<dormebex_group_t>(), Array.Empty<dormebex_breadcrumb_t>());
+
+         return (resp.Groups.ToArray(), resp.Breadcrumbs.ToArray());
+     }
+
+     public static (dormebex_project_t[] projects, dormebex_asset_t[] assets, dormebex_breadcrumb_t[] breadcrumb)
+         MileTra_GetProjectsAndAssets(string parentId, bool parentIsGroup)
+     {
+         var resp = GetProjectsAndAssets(new dormebex_getProjectsAndAssetsReq
+         {
+             ParentId = parentId,
+             ParentType = parentIsGroup
+                 ? dormebex_getProjectsAndAssetsReq.Types.ParentType.Group
+                 : dormebex_getProjectsAndAssetsReq.Types.ParentType.Project
+         });
+
+         if (resp == null)
+             return (Array.Empty<dormebex_project_t>(), Array.Empty<dormebex_asset_t>(), Array.Empty<dormebex_breadcrumb_t>());
+
+         return (resp.Projects.ToArray(), resp.Assets.ToArray(), resp.Breadcrumbs.ToArray());
+     }
+
+     /// <summary>
+     /// The image is null when the call fails or no image data came back.
+     /// </summary>
+     public static (byte[] image, int length) MileTra_GetAssetsThumbnail(string assetId)
+     {
+         var reqBytes = new dormebex_downloadAssetThumbnailReq { AssetId = assetId }.ToByteArray();
+         var resp = IntPtr.Zero;
+         uint respSize = 0;
+         var result = dormebex_downloadAssetThumbnail(mileTraContext, reqBytes, (uint)reqBytes.Length, ref resp, ref respSize);
+
+         var image = ReadResp<dormebex_downloadAssetThumbnailResp>(result, resp, respSize)?.ThumbnailImage;
+         if (image == null || image.IsEmpty) return (null, 0);
+
+         return (image.ToByteArray(), image.Length);
+     }
+
+     public static (byte[] image, int length) MileTra_GetProductionPoster(string groupId)
+     {
+         var reqBytes = new dormebex_downloadGroupPosterReq { GroupId = groupId }.ToByteArray();
+         var resp = IntPtr.Zero;
+         uint respSize = 0;
+         var result = dormebex_downloadGroupPoster(mileTraContext, reqBytes, (uint)reqBytes.Length, ref resp, ref respSize);
+
+         var image = ReadResp<dormebex_downloadGroupPosterResp>(result, resp, respSize)?.PosterImage;
+         if (image == null || image.IsEmpty) return (null, 0);
+
+         return (image.ToByteArray(), image.Length);
+     }
+
+     private static dormebex_getProjectsAndAssetsResp GetProjectsAndAssets(dormebex_getProjectsAndAssetsReq req)
+     {
+         var reqBytes = req.ToByteArray();
+         var resp = IntPtr.Zero;
+         uint respSize = 0;
+         var result = dormebex_getProjectsAndAssets(mileTraContext, reqBytes, (uint)reqBytes.Length, ref resp, ref respSize);
+
+         return ReadResp<dormebex_getProjectsAndAssetsResp>(result, resp, respSize);
+     }
+
+     /// <summary>
+     /// A negative result gives null; otherwise the native buffer is copied into managed memory,
+     /// freed, and parsed.
+     /// </summary>
+     private static T ReadResp<T>(int result, IntPtr resp, uint respSize) where T : class, IMessage<T>, new()
+     {
+         if (result < 0) return null;
+
+         var managedBytes = new byte[(int)respSize];
+         if (respSize > 0) Marshal.Copy(resp, managedBytes, 0, (int)respSize);
+
+         T respResult = new();
+         respResult.MergeFrom(managedBytes);
+         dormebex_freeResp(resp);
+
+         return respResult;
+     }
+
      /// <summary>
      /// Only a native return value of exactly 1 counts as authenticated.
      /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Flow_Capture_Connect.Exceptions;
 using Flow_Capture_Connect.Resources;
 using Flow_Capture_Connect.UI.Transfers;
 using Google.Protobuf;

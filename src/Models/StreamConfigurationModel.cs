@@ -6,7 +6,6 @@ using System.IO.Pipes;
 using System.Runtime.InteropServices;
 using Microsoft.Extensions.DependencyInjection;
 using Google.Protobuf;
-using Flow_Capture_Connect.ViewModels;
 
 namespace Flow_Capture_Connect.Models
 {
