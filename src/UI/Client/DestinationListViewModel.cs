@@ -13,7 +13,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using System.Timers;
-using Flow_Capture_Connect.Server.Interop;
 
 namespace Flow_Capture_Connect.UI.Client
 {

@@ -1,0 +1,7 @@
+namespace Flow_Capture_Connect.UI.Client;
+
+public enum BreadcrumbItemType
+{
+    Item,
+    Separator
+}
