@@ -39,6 +39,7 @@ namespace Flow_Capture_Connect
             services.AddSingleton<AddNewConnectionViewModel>();
             services.AddSingleton<DestinationListViewModel>();
             services.AddSingleton<ColorProfileListViewModel>();
+            services.AddSingleton<SettingsViewModel>();
             services.AddSingleton<DirectoryViewModel>();
             services.AddSingleton<TransfersModuleViewModel>();
 

@@ -5,7 +5,7 @@ namespace Flow_Capture_Connect.UI.Settings
     public partial class ColorProfileListView : UserControl
     {
         /// <summary>
-        /// Builds the control from its XAML, which holds only an empty grid.
+        /// Builds the control from its XAML.
         /// </summary>
         public ColorProfileListView()
         {
