@@ -33,6 +33,9 @@ namespace Flow_Capture_Connect
             services.AddSingleton<IClipboardService, ClipboardService>();
             services.AddSingleton<INavigationService, NavigationService>();
 
+            services.AddSingleton<MainWindowViewModel>();
+            services.AddSingleton<LoginViewModel>();
+            services.AddSingleton<AboutViewModel>();
             services.AddSingleton<TitleBarViewModel>();
             services.AddSingleton<AppMenuToolbarItemViewModel>();
             services.AddSingleton<AddConnectionHelpViewModel>();

@@ -1,4 +1,6 @@
 using System.Windows;
+using Flow_Capture_Connect.UI.Client;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace Flow_Capture_Connect
 {
@@ -7,6 +9,7 @@ namespace Flow_Capture_Connect
         public MainWindow()
         {
             InitializeComponent();
+            DataContext = App.Current.Services.GetRequiredService<MainWindowViewModel>();
         }
     }
 }

@@ -101,6 +101,19 @@ public class MileTraModel
          return respResult;
      }
      
+     /// <summary>
+     /// True once the user has signed in with the device code; a failed call counts as not yet.
+     /// </summary>
+     public static bool MileTra_AuthenticateDeviceToken(string deviceCode)
+     {
+         var reqBytes = new dormebex_authenticateDeviceTokenReq { DeviceCode = deviceCode }.ToByteArray();
+         var resp = IntPtr.Zero;
+         uint respSize = 0;
+         var result = dormebex_authenticateDeviceToken(mileTraContext, reqBytes, (uint)reqBytes.Length, ref resp, ref respSize);
+
+         return ReadResp<dormebex_authenticateDeviceTokenResp>(result, resp, respSize)?.Authenticated == true;
+     }
+
      public static (dormebex_company_t[], dormebex_breadcrumb_t[]) MileTra_GetCompanies()
      {
          var resp = GetProjectsAndAssets(new dormebex_getProjectsAndAssetsReq
@@ -170,6 +183,20 @@ public class MileTraModel
          if (image == null || image.IsEmpty) return (null, 0);
 
          return (image.ToByteArray(), image.Length);
+     }
+
+     public static dormebex_checkVersionConnectResp MileTra_CheckVersion()
+     {
+         var reqBytes = new dormebex_checkVersionConnectReq
+         {
+             Platform = "windows",
+             AppVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString()
+         }.ToByteArray();
+         var resp = IntPtr.Zero;
+         uint respSize = 0;
+         var result = dormebex_checkVersionConnect(mileTraContext, reqBytes, (uint)reqBytes.Length, ref resp, ref respSize);
+
+         return ReadResp<dormebex_checkVersionConnectResp>(result, resp, respSize);
      }
 
      private static dormebex_getProjectsAndAssetsResp GetProjectsAndAssets(dormebex_getProjectsAndAssetsReq req)
