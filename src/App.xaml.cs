@@ -3,7 +3,6 @@ using CommunityToolkit.Mvvm.Messaging;
 using Flow_Capture_Connect.Models;
 using Flow_Capture_Connect.Services;
 using Flow_Capture_Connect.UI.Client;
-using Flow_Capture_Connect.UI.Elements.FileExplorer;
 using Flow_Capture_Connect.UI.Settings;
 using Flow_Capture_Connect.UI.Transfers;
 using Microsoft.Extensions.DependencyInjection;
@@ -43,7 +42,6 @@ namespace Flow_Capture_Connect
             services.AddSingleton<DestinationListViewModel>();
             services.AddSingleton<ColorProfileListViewModel>();
             services.AddSingleton<SettingsViewModel>();
-            services.AddSingleton<DirectoryViewModel>();
             services.AddSingleton<TransfersModuleViewModel>();
 
             return services.BuildServiceProvider();
