@@ -148,7 +148,7 @@ namespace Flow_Capture_Connect.Models
             // The read is capped at DORMEBEX_STREAM_MAX_STRING_LENGTH bytes, the same size as the
             // buffer handed to the library, so it never runs past the allocation. The text ends at
             // the first NUL within that span.
-            String code = Marshal.PtrToStringUTF8(out_user_code_str, DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            String code = Marshal.PtrToStringUTF8(out_user_code_str, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             Marshal.FreeCoTaskMem(out_user_code_str);
             return code;
         }
@@ -291,7 +291,7 @@ namespace Flow_Capture_Connect.Models
             String[] ids = new String[num_sources];
             for (int i = 0; i < num_sources; i++)
             {
-                ids[i] = Marshal.PtrToStringUTF8(out_ids[i], DORMEBEX_STREAM_MAX_STRING_LENGTH);
+                ids[i] = Marshal.PtrToStringUTF8(out_ids[i], DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             }
 
             for (int i = 0; i < num_sources; i++)
@@ -334,7 +334,7 @@ namespace Flow_Capture_Connect.Models
             String[] ids = new String[num_outputs];
             for (int i = 0; i < num_outputs; i++)
             {
-                ids[i] = Marshal.PtrToStringUTF8(out_ids[i], DORMEBEX_STREAM_MAX_STRING_LENGTH);
+                ids[i] = Marshal.PtrToStringUTF8(out_ids[i], DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             }
 
             for (int i = 0; i < num_outputs; i++)
@@ -561,7 +561,7 @@ namespace Flow_Capture_Connect.Models
                 return "";
             }
 
-            String base_url_str = Marshal.PtrToStringUTF8(out_base_url, DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            String base_url_str = Marshal.PtrToStringUTF8(out_base_url, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             Marshal.FreeCoTaskMem(out_base_url);
             Marshal.FreeCoTaskMem(id_str);
             return base_url_str;
@@ -582,7 +582,7 @@ namespace Flow_Capture_Connect.Models
                 return "";
             }
 
-            String folder_name_str = Marshal.PtrToStringUTF8(new_id, DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            String folder_name_str = Marshal.PtrToStringUTF8(new_id, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             Marshal.FreeCoTaskMem(new_id);
             Marshal.FreeCoTaskMem(id_str);
             return folder_name_str;
@@ -603,7 +603,7 @@ namespace Flow_Capture_Connect.Models
                 return "";
             }
 
-            String registration_name_str = Marshal.PtrToStringUTF8(new_id, DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            String registration_name_str = Marshal.PtrToStringUTF8(new_id, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             Marshal.FreeCoTaskMem(new_id);
             Marshal.FreeCoTaskMem(id_str);
             return registration_name_str;
@@ -624,7 +624,7 @@ namespace Flow_Capture_Connect.Models
                 return "";
             }
 
-            String production_name_str = Marshal.PtrToStringUTF8(production_name, DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            String production_name_str = Marshal.PtrToStringUTF8(production_name, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             Marshal.FreeCoTaskMem(production_name);
             Marshal.FreeCoTaskMem(id_str);
             return production_name_str;
@@ -645,7 +645,7 @@ namespace Flow_Capture_Connect.Models
                 return "";
             }
 
-            String asset_name_str = Marshal.PtrToStringUTF8(asset_name, DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            String asset_name_str = Marshal.PtrToStringUTF8(asset_name, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             Marshal.FreeCoTaskMem(asset_name);
             Marshal.FreeCoTaskMem(id_str);
             return asset_name_str;
@@ -715,7 +715,7 @@ namespace Flow_Capture_Connect.Models
             String[] ids = new String[num_ids];
             for (int i = 0; i < num_ids; i++)
             {
-                ids[i] = Marshal.PtrToStringUTF8(out_ids[i], DORMEBEX_STREAM_MAX_STRING_LENGTH);
+                ids[i] = Marshal.PtrToStringUTF8(out_ids[i], DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             }
 
             for (int i = 0; i < num_ids; i++)
@@ -770,7 +770,7 @@ namespace Flow_Capture_Connect.Models
             String[] breadcrumbs = new String[num_breadcrumbs];
             for (int i = 0; i < num_breadcrumbs; i++)
             {
-                breadcrumbs[i] = Marshal.PtrToStringUTF8(out_breadcrumbs[i], DORMEBEX_STREAM_MAX_STRING_LENGTH);
+                breadcrumbs[i] = Marshal.PtrToStringUTF8(out_breadcrumbs[i], DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             }
 
             for (int i = 0; i < num_breadcrumbs; i++)
@@ -983,7 +983,7 @@ namespace Flow_Capture_Connect.Models
             String[] audio_devices = new String[num_audio_devices];
             for (int i = 0; i < num_audio_devices; i++)
             {
-                audio_devices[i] = Marshal.PtrToStringUTF8(out_audio_devices[i], DORMEBEX_STREAM_MAX_STRING_LENGTH);
+                audio_devices[i] = Marshal.PtrToStringUTF8(out_audio_devices[i], DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             }
 
             for (int i = 0; i < num_audio_devices; i++)
@@ -1051,7 +1051,7 @@ namespace Flow_Capture_Connect.Models
                 return "";
             }
 
-            String audio_device_name_str = Marshal.PtrToStringUTF8(audio_device_str, DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            String audio_device_name_str = Marshal.PtrToStringUTF8(audio_device_str, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             Marshal.FreeCoTaskMem(audio_device_str);
             Marshal.FreeCoTaskMem(id_str);
             return audio_device_name_str;
@@ -1205,7 +1205,7 @@ namespace Flow_Capture_Connect.Models
             String[] ids = new String[num_color_profiles];
             for (int i = 0; i < num_color_profiles; i++)
             {
-                ids[i] = Marshal.PtrToStringUTF8(out_ids[i], DORMEBEX_STREAM_MAX_STRING_LENGTH);
+                ids[i] = Marshal.PtrToStringUTF8(out_ids[i], DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             }
 
             for (int i = 0; i < num_color_profiles; i++)
@@ -1257,7 +1257,7 @@ namespace Flow_Capture_Connect.Models
                 Marshal.FreeCoTaskMem(out_id);
                 return "";
             }
-            String new_id = Marshal.PtrToStringUTF8(out_id, DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            String new_id = Marshal.PtrToStringUTF8(out_id, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             Marshal.FreeCoTaskMem(out_id);
             return new_id;
         }
@@ -1305,7 +1305,7 @@ namespace Flow_Capture_Connect.Models
                 return "";
             }
 
-            String color_profile_id_str = Marshal.PtrToStringUTF8(new_id, DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            String color_profile_id_str = Marshal.PtrToStringUTF8(new_id, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
             Marshal.FreeCoTaskMem(new_id);
             Marshal.FreeCoTaskMem(id_str);
             return color_profile_id_str;
