@@ -38,6 +38,7 @@ namespace Flow_Capture_Connect
             services.AddSingleton<TitleBarViewModel>();
             services.AddSingleton<AppMenuToolbarItemViewModel>();
             services.AddSingleton<AddConnectionHelpViewModel>();
+            services.AddSingleton<LiveStreamsViewModel>();
             services.AddSingleton<AddNewConnectionViewModel>();
             services.AddSingleton<DestinationListViewModel>();
             services.AddSingleton<ColorProfileListViewModel>();
