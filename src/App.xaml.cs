@@ -95,7 +95,10 @@ namespace Flow_Capture_Connect
 
         private void Application_Exit(object sender, ExitEventArgs e)
         {
-            MileTraModel.Disconnect();
+            if (MileTraModel.mileTraContext != IntPtr.Zero)
+            {
+                MileTraModel.Disconnect();
+            }
             StreamConfigurationModel.Destroy(StreamConfigurationModel.streamConfigurationModel);
         }
     }

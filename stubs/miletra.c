@@ -8,7 +8,8 @@
      asset <id> <groupId or projectId> <bytes> <seconds> <name>
    Device sign-in succeeds for the device code it issued. No thumbnails or posters. The version check
    reports the app's own version as the latest unless MILETRA_LATEST_VERSION names another one;
-   MILETRA_UPDATE_REQUIRED=1 makes that update required, MILETRA_UPDATE_URL gives its address. */
+   MILETRA_UPDATE_REQUIRED=1 makes that update required, MILETRA_UPDATE_URL gives its address
+   (http://localhost/update when unset). */
 #include <stdio.h>
 #include <time.h>
 #include "pbwire.h"
@@ -246,7 +247,7 @@ EXPORT int dormebex_checkVersionConnect(context *c, const unsigned char *req, ui
     available = strcmp(latest, c->appVersion) != 0;
     pb_init(&o);
     pb_str(&o, 1, latest);
-    pb_str(&o, 3, url ? url : "");
+    pb_str(&o, 3, url && *url ? url : "http://localhost/update");
     pb_uint(&o, 4, available);
     pb_uint(&o, 5, available && required && !strcmp(required, "1"));
     return pb_resp(&o, resp, len);

@@ -1,3 +1,5 @@
+using System.Reflection;
+using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Flow_Capture_Connect.Messages;
 using Flow_Capture_Connect.Models;
@@ -86,15 +88,26 @@ public class AppMenuTests
     }
 
     [Fact]
-    public async Task AfterLogoutACreateReportsMissingCredentialsUntilTheLoginPageSignsInAgain()
+    public async Task TheMenuLogoutSignsOutSoTheMenuOffersLoginAndTheLoginPageSignsInAgain()
     {
         Engine.StartTransferContexts();
-        SolroVanModel.Logout();
+        await new LoginViewModel(new RecordingNavigation()).ActivateAsync("LiveStreamsView");
+        var navigation = new RecordingNavigation();
+        var menu = new AppMenuToolbarItemViewModel(navigation);
+        // ItemClickCommand reaches App for the messenger: here it is a command that does nothing.
+        typeof(ToolBarItemViewModel).GetField("<ItemClickCommand>k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance)!
+            .SetValue(menu, new RelayCommand<string>(_ => { }));
 
+        await ((IAsyncRelayCommand)menu.LogoutCommand).ExecuteAsync(null);
+        Assert.Equal(new[] { "LiveStreamsView" }, navigation.Pages);
+        menu.ClickCommand.Execute(null);
+        Assert.True(menu.IsNotLogged);
         Assert.Null(SolroVanModel.CreateDownloadBatchForCompanies("company-1"));
         Assert.EndsWith("ERROR CODE: SOLROVAN_ERROR_MISSING_CREDENTIALS", Assert.Single(Engine.MessageBoxes.Messages));
 
-        await new LoginViewModel(new RecordingNavigation()).ActivateAsync("LiveStreamsView");
+        await new LoginViewModel(navigation).ActivateAsync("LiveStreamsView");
+        menu.ClickCommand.Execute(null);
+        Assert.True(menu.IsLogged);
         Assert.NotNull(SolroVanModel.CreateDownloadBatchForCompanies("company-1"));
     }
 

@@ -128,8 +128,10 @@ public class AppMenuToolbarItemViewModel : ToolBarItemViewModel
         await _navigationService.NavigateAsync("LiveStreamsView", null);
         ItemClickCommand.Execute(string.Empty);
         // Sign-out runs only after navigation to the streams view and the item click have
-        // finished.
+        // finished. Both the transfer engine and the service client sign out, so the menu offers
+        // Login again.
         SolroVanModel.Logout();
+        MileTraModel.Disconnect();
     }
 
     private void Quit()
