@@ -419,7 +419,7 @@ API int DormebexStream_RenameColorProfileWithId(void *p, const char *old_id, con
     Prof *pr;
     int k;
     CTX(p);
-    if (!(pr = prof_get(c, old_id)) || !new_id) return ERR_ARGS;
+    if (!(pr = prof_get(c, old_id)) || !new_id || !*new_id) return ERR_ARGS;
     if (prof_get(c, new_id)) return ERR_PROFILE_EXISTS;
     for (k = 0; k < c->nsrc; k++) if (!strcmp(c->src[k].profile, old_id)) cpy(c->src[k].profile, new_id);
     cpy(pr->id, new_id);

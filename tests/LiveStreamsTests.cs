@@ -94,7 +94,12 @@ public class LiveStreamsTests
         Assert.False(page.AddNewConnection.IsVisible);
         Assert.True(page.AddConnectionButtonVisible);
         Assert.Equal("", page.AddNewConnection.ConnectionCode);
+
+        // Leaving the page closes the panel as its X does.
+        page.ShowNewConnectionCommand.Execute(null);
         await page.DesactivateAsync();
+        Assert.False(page.AddNewConnection.IsVisible);
+        Assert.True(page.AddConnectionButtonVisible);
     }
 
     [Fact]
@@ -118,6 +123,31 @@ public class LiveStreamsTests
         Assert.True(destination.ShowSourcesPanel);
         Assert.False(list.AddStreamPanelVisible);
         Assert.Equal(new[] { "NDI_Cam_1" }, StreamConfigurationModel.GetSourceIdsForOutputId(StreamConfigurationModel.Create(dir), code));
+    }
+
+    [Fact]
+    public void ARebuiltListOrADeletedSelectionLeavesNoDestinationToAddASourceTo()
+    {
+        Engine.NewStreamEngine(new[] { "NDI_Cam_1" });
+        Pair();
+        Pair();
+        var list = new DestinationListViewModel(_messenger);
+        list.UpdateOutputList();
+        _messenger.Send(new HideAddConnectionButtonMessage(list.OutputIds[0]));
+        Assert.True(list.AddStreamButtonVisible);
+
+        // As after a pairing: the list is rebuilt.
+        list.UpdateOutputList();
+        Assert.Null(list.SelectedDestination);
+        Assert.False(list.AddStreamButtonVisible);
+
+        _messenger.Send(new HideAddConnectionButtonMessage(list.OutputIds[0]));
+        _messenger.Send(new HideAddConnectionButtonMessage(list.OutputIds[1]));
+        _messenger.Send(new DeleteDestinationMessage(list.OutputIds[1]));
+        list.StopPolling();
+        // What closing a stream's options on the first destination sends.
+        _messenger.Send(new StreamViewPanelCollapsedMessage(null));
+        Assert.False(list.AddStreamButtonVisible);
     }
 
     [Fact]
@@ -190,6 +220,7 @@ public class LiveStreamsTests
 
         PlayOrStop(stream);
         Assert.True(stream.IsStreaming);
+        Assert.True(new DestinationViewModel(code).IsStreaming);
         Assert.Equal(1, StreamConfigurationModel.GetNumActiveStreams(Handle));
         Assert.Equal(1, StreamConfigurationModel.GetNumActiveSourcesForOutputId(Handle, code));
 
@@ -229,13 +260,12 @@ public class LiveStreamsTests
         string profile = StreamConfigurationModel.CreateColorProfileWithDefaultId(Handle);
         var stream = new StreamViewModel("NDI_Cam_1", "");
 
-        // The audio device change stores the device; the changes after it write the config file.
-        stream.LocalAudioDeviceViewModel.SelectedOptionValue = "Mic 2";
         stream.BitrateViewModel.SelectedOptionId = 8000;
         stream.ResolutionViewModel.SelectedOptionId = 720;
         stream.ColorProfileViewModel.SelectedOptionValue = profile;
         stream.AudioOffsetViewModel.IncreaseValueCommand.Execute(null);
         stream.ReferenceLevelViewModel.DecreaseValueCommand.Execute(null);
+        stream.LocalAudioDeviceViewModel.SelectedOptionValue = "Mic 2";
 
         StreamConfigurationModel.streamConfigurationModel = StreamConfigurationModel.Create(dir);
         var again = new StreamViewModel("NDI_Cam_1", "");

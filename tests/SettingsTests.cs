@@ -79,6 +79,12 @@ public class SettingsTests
         Assert.Equal(otherId, other.ProfileId);
         Assert.Equal("Unable to rename a color profile to a name that already exists.",
             Assert.Single(Engine.MessageBoxes.Messages));
+
+        // A cleared id box.
+        other.NewProfileId = "";
+        other.RenameCommand.Execute(null);
+        Assert.Equal(otherId, other.ProfileId);
+        Assert.EndsWith("DORMEBEX_STREAM_ERROR_INVALID_ARGS", Engine.MessageBoxes.Messages[^1]);
     }
 
     [Fact]

@@ -173,6 +173,11 @@ namespace Flow_Capture_Connect.UI.Client
             string[] ids = StreamConfigurationModel.GetOutputIds(StreamConfigurationModel.streamConfigurationModel);
 
             OutputIds.Clear();
+            // The old destinations are discarded, so none stays selected and nothing is offered
+            // to add a source to.
+            SelectedDestination = null;
+            AddStreamButtonVisible = false;
+            AddStreamPanelVisible = false;
             foreach (string id in ids)
             {
                 OutputIds.Add(new DestinationViewModel(id));
@@ -403,7 +408,8 @@ namespace Flow_Capture_Connect.UI.Client
         public bool AddStreamButtonVisible
         {
             get { return _AddStreamButtonVisible; }
-            set { SetProperty(ref _AddStreamButtonVisible, value); }
+            // Offered only while a destination is selected, the one a source is added to.
+            set { SetProperty(ref _AddStreamButtonVisible, value && SelectedDestination != null); }
         }
         public int NumGridColumns { 
             get { return numGridColumns; }

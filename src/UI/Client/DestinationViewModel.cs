@@ -44,6 +44,7 @@ public class DestinationViewModel : ObservableObject
         BaseUrl = StreamConfigurationModel.GetBaseUrlForOutputId(handle, outputId);
         Breadcrumbs = StreamConfigurationModel.GetBreadcrumbsForOutputId(handle, outputId);
         NumActiveSources = StreamConfigurationModel.GetNumActiveSourcesForOutputId(handle, outputId);
+        IsStreaming = NumActiveSources > 0;
 
         SelectCommand = new RelayCommand(Select);
         DeleteCommand = new RelayCommand(Delete);

@@ -65,7 +65,7 @@ public class LiveStreamsViewModel : ObservableObject,
     public Task DesactivateAsync()
     {
         DestinationList.StopPolling();
-        AddNewConnection.Stop();
+        HideNewConnection();
         return Task.CompletedTask;
     }
 

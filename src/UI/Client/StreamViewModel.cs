@@ -525,6 +525,8 @@ namespace Flow_Capture_Connect.UI.Client
                         StreamConfigurationModel.streamConfigurationModel,
                         SourceId, audioDevice);
                 }
+
+                StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
             }
         }
 
