@@ -1,5 +1,6 @@
 /* Stand-in for the transfer engine solrovan.dll that Models/SolroVanModel.cs calls. Batches and their
-   tasks (one per requested id or uploaded path) live in memory; each status or list request moves an
+   tasks (one per requested id, or per uploaded file: a folder gives one for each file in it and its
+   subfolders) live in memory; each status or list request moves an
    active batch's transfer on by a tenth of its bytes until it is complete. No bytes are moved. */
 #include <stdio.h>
 #include <time.h>
@@ -7,11 +8,35 @@
 #include "pbwire.h"
 
 #ifdef _WIN32
+#include <windows.h>
 typedef struct _stat64 stat_t;
 #define stat_f _stat64
+typedef struct { HANDLE h; WIN32_FIND_DATAA fd; int started; } dir_t;
+static int dir_open(dir_t *d, const char *path)
+{
+    char pattern[4100];
+    snprintf(pattern, sizeof pattern, "%s/*", path);
+    d->started = 0;
+    return (d->h = FindFirstFileA(pattern, &d->fd)) != INVALID_HANDLE_VALUE;
+}
+static const char *dir_next(dir_t *d)
+{
+    if (d->started++ && !FindNextFileA(d->h, &d->fd)) return NULL;
+    return d->fd.cFileName;
+}
+static void dir_close(dir_t *d) { FindClose(d->h); }
 #else
+#include <dirent.h>
 typedef struct stat stat_t;
 #define stat_f stat
+typedef DIR *dir_t;
+static int dir_open(dir_t *d, const char *path) { return (*d = opendir(path)) != NULL; }
+static const char *dir_next(dir_t *d)
+{
+    struct dirent *e = readdir(*d);
+    return e ? e->d_name : NULL;
+}
+static void dir_close(dir_t *d) { closedir(*d); }
 #endif
 
 /* TransfersErrorCodes.cs */
@@ -100,6 +125,40 @@ static void advance(batch *b)
     b->duration = active_seconds(b);
     b->status = COMPLETE;
     b->completed = (int64_t)time(NULL);
+}
+
+/* Adds a ready task for the file at path, or for each file in the folder at path and its subfolders.
+   Gives how many it added, or -1 when a path cannot be read. */
+static int scan(batch *b, char *path, size_t cap)
+{
+    size_t len = strlen(path);
+    const char *name;
+    int n = 0, k;
+    stat_t st;
+    task *t;
+    dir_t d;
+    if (stat_f(path, &st) != 0) return -1;
+    if ((st.st_mode & S_IFMT) == S_IFREG) {
+        for (name = path + len; name > path && name[-1] != '/' && name[-1] != '\\'; name--);
+        b->tasks = realloc(b->tasks, (b->ntasks + 1) * sizeof *b->tasks);
+        t = memset(&b->tasks[b->ntasks++], 0, sizeof *t);
+        sprintf(t->id, "%d", b->ntasks);
+        snprintf(t->name, sizeof t->name, "%s", name);
+        t->total = (int64_t)st.st_size;
+        t->status = T_READY;
+        return 1;
+    }
+    if ((st.st_mode & S_IFMT) != S_IFDIR) return 0;
+    if (!dir_open(&d, path)) return -1;
+    while (n >= 0 && (name = dir_next(&d))) {
+        if (!strcmp(name, ".") || !strcmp(name, "..")) continue;
+        snprintf(path + len, cap - len, "/%s", name);
+        k = scan(b, path, cap);
+        n = k < 0 ? -1 : n + k;
+    }
+    dir_close(&d);
+    path[len] = 0;
+    return n;
 }
 
 typedef struct { int64_t total, done; uint32_t completed, active, progress; double duration, speed; } sums;
@@ -222,51 +281,39 @@ EXPORT int solroVan_startDownloadBatch(context *c, const unsigned char *req, uin
     return 0;
 }
 
-/* dormebex_createUploadBatchReq: paths=2, each a dormebex_path_t whose field 1 is a file's path. */
+/* dormebex_createUploadBatchReq: paths=2, each a dormebex_path_t whose field 1 is a file's or a folder's
+   path. A path that cannot be read, or that holds no file, fails the whole batch. */
 EXPORT int solroVan_createUploadBatch(context *c, const unsigned char *req, uint32_t len,
                                       unsigned char **resp, uint32_t *respLen)
 {
     pb_in in = { req, req + len }, s, s2;
     uint64_t v = 0, totalSize = 0;
     unsigned f;
-    int n = 0;
+    int i;
     batch *b;
     pb_out o;
     char path[4096];
     if (!c->loggedIn) return ERR_CREDENTIALS;
-    while ((f = pb_next(&in, &v, &s)))
-        n += f == 2;
-    b = add_batch(c, UPLOAD, n);
-    in.p = req;
-    n = 0;
+    b = add_batch(c, UPLOAD, 0);
     while ((f = pb_next(&in, &v, &s))) {
-        task *t;
-        stat_t st;
-        const char *base;
         if (f != 2) continue;
-        t = &b->tasks[n++];
         path[0] = 0;
         while ((f = pb_next(&s, &v, &s2)))
             if (f == 1) pb_cstr(&s2, path, sizeof path);
-        if (stat_f(path, &st) != 0 || (st.st_mode & S_IFMT) != S_IFREG) {
+        if (scan(b, path, sizeof path) <= 0) {
             free(b->tasks);
             free(b);
             c->lastId--;
             return ERR_SCAN;
         }
-        for (base = path + strlen(path); base > path && base[-1] != '/' && base[-1] != '\\'; base--);
-        sprintf(t->id, "%d", n);
-        snprintf(t->name, sizeof t->name, "%s", base);
-        t->total = (int64_t)st.st_size;
-        t->status = T_READY;
-        totalSize += (uint64_t)st.st_size;
     }
+    for (i = 0; i < b->ntasks; i++) totalSize += (uint64_t)b->tasks[i].total;
     b->next = c->batches;
     c->batches = b;
 
     pb_init(&o);
     pb_uint(&o, 1, b->id);
-    pb_uint(&o, 2, (uint64_t)n);
+    pb_uint(&o, 2, (uint64_t)b->ntasks);
     pb_uint(&o, 3, totalSize);
     return pb_resp(&o, resp, respLen);
 }

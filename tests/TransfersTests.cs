@@ -1,4 +1,7 @@
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using CommunityToolkit.Mvvm.Messaging;
+using Flow_Capture_Connect.Messages;
 using Flow_Capture_Connect.Models;
 using Flow_Capture_Connect.Tests.Support;
 using Flow_Capture_Connect.UI.Elements.FileExplorer;
@@ -32,6 +35,24 @@ public class TransfersTests
         Engine.SetNativeVariable("MILETRA_CATALOGUE", catalogue);
         Engine.StartTransferContexts();
         _transfers = new TransfersViewModel(_messenger);
+    }
+
+    /// <summary>
+    /// The page's receivers on an instance made without its constructor, whose timers need the
+    /// dispatcher, holding this test's view models.
+    /// </summary>
+    private TransfersModuleViewModel Module()
+    {
+        var module = (TransfersModuleViewModel)RuntimeHelpers.GetUninitializedObject(typeof(TransfersModuleViewModel));
+        SetProperty(module, nameof(module.TransfersViewModel), _transfers);
+        SetProperty(module, nameof(module.DirectoryViewModel), new DirectoryViewModel(_messenger));
+        return module;
+    }
+
+    private static void SetProperty(TransfersModuleViewModel module, string name, object value)
+    {
+        typeof(TransfersModuleViewModel).GetField($"<{name}>k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance)!
+            .SetValue(module, value);
     }
 
     private static string[] Names(IEnumerable<dormebex_breadcrumb_t> crumbs) => crumbs.Select(c => c.Name).ToArray();
@@ -115,14 +136,28 @@ public class TransfersTests
     }
 
     [Fact]
-    public void UploadOfRealFilesShowsTheirCountAndSizeAndStartsTheBatch()
+    public void UploadOfAFolderShowsTheCountAndSizeOfEveryFileInItAndStartsTheBatch()
     {
-        var row = StartUpload(("one.bin", 1024), ("two.bin", 512));
+        string folder = Path.Combine(_dir, "shoot");
+        Directory.CreateDirectory(Path.Combine(folder, "day 2"));
+        File.WriteAllBytes(Path.Combine(folder, "one.bin"), new byte[1024]);
+        File.WriteAllBytes(Path.Combine(folder, "two.bin"), new byte[512]);
+        File.WriteAllBytes(Path.Combine(folder, "day 2", "three.bin"), new byte[512]);
+        // What the upload button sends for the picked folder.
+        var model = new UploadFilesModel { FolderId = "p1", FolderName = "Dailies" };
+        model.Paths.Add(folder);
 
-        Assert.Equal("2 total items", _transfers.ConfirmUploadViewModel.TotalItems);
-        Assert.Equal("(1.50 KB)", _transfers.ConfirmUploadViewModel.TotalSize);
-        Assert.Equal("Dailies", _transfers.ConfirmUploadViewModel.FolderName);
+        Module().Receive(new RequestUploadFilesMessage(model));
+        var confirm = _transfers.ConfirmUploadViewModel;
+        Assert.True(confirm.ShowPanel);
+        Assert.Equal("3 total items", confirm.TotalItems);
+        Assert.Equal("(2.00 KB)", confirm.TotalSize);
+        Assert.Equal("Dailies", confirm.FolderName);
+
+        confirm.ConfirmCommand.Execute(null);
+        var row = _transfers.ActiveViewModel.Items.Single(i => i.BatchId == confirm.BatchId);
         Assert.True(row.IsUpload && row.Active);
+        Assert.Equal(new[] { "one.bin", "three.bin", "two.bin" }, _transfers.BatchTransferDetailsViewModel.Items.Select(t => t.DisplayName).Order());
     }
 
     [Fact]
@@ -174,20 +209,23 @@ public class TransfersTests
     }
 
     [Fact]
-    public void FailedBatchCreationReachesTheMessageBoxAndLeavesThePanelsUnfilled()
+    public void FailedBatchCreationReachesTheMessageBoxAndLeavesThePanelsUnfilledAndHidden()
     {
+        TransfersModuleViewModel module = Module();
         var upload = new UploadFilesModel { FolderId = "p1", FolderName = "Dailies" };
-        upload.Paths.Add(_dir);
-        _transfers.ConfirmUploadFiles(upload);
+        upload.Paths.Add(Path.Combine(_dir, "missing"));
+        module.Receive(new RequestUploadFilesMessage(upload));
         Assert.Null(_transfers.ConfirmUploadViewModel.FolderName);
+        Assert.False(_transfers.ConfirmUploadViewModel.ShowPanel);
 
         SolroVanModel.Logout();
         var download = new DownloadFilesModel { Path = _dir, Folder = "out" };
         download.Companies.Add("c1");
-        _transfers.ConfirmDownloadFiles(download);
+        module.Receive(new RequestDownloadFilesMessage(download));
         var messages = Engine.MessageBoxes.Messages.ToList();
         Engine.StartTransferContexts();
 
+        Assert.False(module.TransfersViewVisible);
         Assert.False(_transfers.ConfirmDownloadViewModel.ShowPanel);
         Assert.Empty(_transfers.ConfirmDownloadViewModel.Categories);
         Assert.Collection(messages,

@@ -214,15 +214,19 @@ namespace Flow_Capture_Connect.UI.Transfers
 
         public void Receive(RequestUploadFilesMessage message)
         {
-            // Panel contents are filled first, then the panel is shown.
-            TransfersViewModel.ConfirmUploadFiles(message.Value);
-            ShowUploadConfirmationView();
+            // Panel contents are filled first, then the panel is shown, unless no batch was made.
+            if (TransfersViewModel.ConfirmUploadFiles(message.Value))
+            {
+                ShowUploadConfirmationView();
+            }
         }
 
         public void Receive(RequestDownloadFilesMessage message)
         {
-            TransfersViewModel.ConfirmDownloadFiles(message.Value);
-            ShowDownloadConfirmationView();
+            if (TransfersViewModel.ConfirmDownloadFiles(message.Value))
+            {
+                ShowDownloadConfirmationView();
+            }
         }
     }
 }

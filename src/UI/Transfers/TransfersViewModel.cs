@@ -108,17 +108,17 @@ namespace Flow_Capture_Connect.UI.Transfers
                 .Select(c => c.Category);
         }
 
-        public void ConfirmUploadFiles(UploadFilesModel model)
+        public bool ConfirmUploadFiles(UploadFilesModel model)
         {
             var batchInfo = SolroVanModel.CreateUploadBatch(
                 model.FolderId,
                 model.Paths);
 
-            // A null result means no batch was created, and the confirm panel is left unchanged
-            // and not reset.
+            // A null result means no batch was created, and the confirm panel is left unchanged,
+            // not reset and not shown.
             if (batchInfo is null)
             {
-                return;
+                return false;
             }
 
             ConfirmUploadViewModel.BatchId = batchInfo.BatchId;
@@ -126,6 +126,7 @@ namespace Flow_Capture_Connect.UI.Transfers
             ConfirmUploadViewModel.FolderName = model.FolderName;
             ConfirmUploadViewModel.TotalItems = batchInfo.FileCount.ToString();
             ConfirmUploadViewModel.TotalSize = CalculateUploadFileSize(batchInfo.TotalSize);
+            return true;
         }
 
         private string CalculateUploadFileSize(ulong totalSize)
@@ -134,7 +135,7 @@ namespace Flow_Capture_Connect.UI.Transfers
             return SizeConvertionUtility.SizeSuffix((long)totalSize, 2);
         }
 
-        public void ConfirmDownloadFiles(DownloadFilesModel model)
+        public bool ConfirmDownloadFiles(DownloadFilesModel model)
         {
             // The three checks are not exclusive. When several kinds are present, the last
             // matching call wins: companies override productions, which override projects and
@@ -167,7 +168,7 @@ namespace Flow_Capture_Connect.UI.Transfers
             // stays hidden.
             if (batchInfo is null)
             {
-                return;
+                return false;
             }
 
             // Add download format categories
@@ -195,6 +196,7 @@ namespace Flow_Capture_Connect.UI.Transfers
                 ConfirmDownloadViewModel.WatermarkFilesVM.IsOn = true;
                 ConfirmDownloadViewModel.WatermarkFilesVM.IsEnabled = false;
             }
+            return true;
         }
 
         private bool HasCompanies(DownloadFilesModel model)

@@ -153,7 +153,7 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
             {
                 var response = MileTraModel.MileTra_GetProductions(companyId);
 
-                DirectoryListViewModel.Items.Clear();
+                DirectoryListViewModel.ClearItems();
 
                 foreach (var production in response.Item1)
                 {
