@@ -6,8 +6,9 @@
      group <id> <companyId> <name>                    (a production)
      project <id> <groupId or projectId> <name>
      asset <id> <groupId or projectId> <bytes> <seconds> <name>
-   Device sign-in succeeds for the device code it issued. No thumbnails or posters. The version check
-   reports the app's own version as the latest unless MILETRA_LATEST_VERSION names another one;
+   Device sign-in succeeds for the device code it issued; with no context it is refused. No thumbnails
+   or posters. The version check reports the app's own version as the latest unless
+   MILETRA_LATEST_VERSION names another one;
    MILETRA_UPDATE_REQUIRED=1 makes that update required, MILETRA_UPDATE_URL gives its address
    (http://localhost/update when unset). */
 #include <stdio.h>
@@ -123,6 +124,7 @@ EXPORT int dormebex_authenticateDevice(context *c, unsigned char **resp, uint32_
     char user[10];
     int i;
     pb_out o;
+    if (!c) return -1;
     for (i = 0; i < 9; i++) user[i] = i == 4 ? '-' : letters[rand() % 20];
     user[9] = 0;
     snprintf(c->deviceCode, sizeof c->deviceCode, "%s-%08lx", user, (unsigned long)time(NULL));

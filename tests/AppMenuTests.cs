@@ -88,6 +88,30 @@ public class AppMenuTests
     }
 
     [Fact]
+    public async Task AFailedDeviceRequestShowsNoCodeUntilRetrySignsIn()
+    {
+        Engine.StartTransferContexts();
+        var navigation = new RecordingNavigation();
+        var login = new LoginViewModel(navigation);
+        nint context = MileTraModel.mileTraContext;
+        MileTraModel.mileTraContext = IntPtr.Zero;
+        try
+        {
+            await login.ActivateAsync("TransfersModuleView");
+        }
+        finally
+        {
+            MileTraModel.mileTraContext = context;
+        }
+        Assert.Null(login.UserCode);
+        Assert.Empty(navigation.Pages);
+
+        login.RetryCommand.Execute(null);
+        Assert.False(string.IsNullOrEmpty(login.UserCode));
+        Assert.Equal(new[] { "TransfersModuleView" }, navigation.Pages);
+    }
+
+    [Fact]
     public async Task TheMenuLogoutSignsOutSoTheMenuOffersLoginAndTheLoginPageSignsInAgain()
     {
         Engine.StartTransferContexts();

@@ -83,13 +83,15 @@ public class MileTraModel
      /// <summary>
      /// Requires MileTra_GetContext to have run first; otherwise this passes a zero context.
      /// The native side fills the buffer and size, and the bytes are copied into managed memory
-     /// before the buffer is freed, so the parsed object never points at native memory.
+     /// before the buffer is freed, so the parsed object never points at native memory. A failed call
+     /// gives null.
      /// </summary>
      public static dormebex_authenticateDeviceResp GetAuthenticationDeviceObject()
      {
          var resp = IntPtr.Zero;
          uint respSize = 0;
          var result = dormebex_authenticateDevice(mileTraContext, ref resp, ref respSize);
+         if (result < 0 || resp == IntPtr.Zero) return null;
          
          var managedBytes = new byte[(int)respSize];
          Marshal.Copy(resp, managedBytes, 0, (int)respSize);

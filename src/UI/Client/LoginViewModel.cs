@@ -63,9 +63,9 @@ public class LoginViewModel : ObservableObject, IActivable
         _polling = new CancellationTokenSource();
 
         var device = MileTraModel.GetAuthenticationDeviceObject();
-        UserCode = device.UserCode;
-        VerificationUri = device.VerificationUri;
-        _ = PollUntilSignedInAsync(device.DeviceCode, _polling.Token);
+        UserCode = device?.UserCode;
+        VerificationUri = device?.VerificationUri;
+        if (device != null) _ = PollUntilSignedInAsync(device.DeviceCode, _polling.Token);
     }
 
     private async Task PollUntilSignedInAsync(string deviceCode, CancellationToken token)
