@@ -1,3 +1,4 @@
+using System.Reflection;
 using CommunityToolkit.Mvvm.Messaging;
 using Flow_Capture_Connect.Messages;
 using Flow_Capture_Connect.Models;
@@ -72,6 +73,22 @@ public class LiveStreamsTests
         Assert.Equal(new[] { code }, StreamConfigurationModel.GetOutputIds(Handle));
         Assert.False(page.AddNewConnection.IsVisible);
         Assert.Empty(Engine.MessageBoxes.Messages);
+    }
+
+    [Fact]
+    public void ThePanelPollsOnlyOnEverySixthTickAlsoAfterAPoll()
+    {
+        Engine.NewStreamEngine(new[] { "NDI_Cam_1" });
+        var panel = new AddNewConnectionViewModel(new ServiceCollection().AddSingleton<IMessenger>(_messenger).BuildServiceProvider());
+        int added = 0;
+        _messenger.Register<StreamConnectionAddedMessage>(this, (_, _) => added++);
+
+        // The ticks of its timer: the sixth polls and pairs, the twelfth polls with no code left.
+        var tick = typeof(AddNewConnectionViewModel).GetMethod("OnElapsed", BindingFlags.NonPublic | BindingFlags.Instance)!;
+        for (int i = 0; i < 12; i++) tick.Invoke(panel, new object[] { null, null });
+
+        Assert.Equal(1, added);
+        Assert.Single(StreamConfigurationModel.GetOutputIds(Handle));
     }
 
     [Fact]

@@ -137,6 +137,7 @@ public class AddNewConnectionViewModel : ObservableObject
             {
                 _callingApi = false;
             }
+            _timeCounter++;
         }
         else
         {
