@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using CommunityToolkit.Mvvm.Messaging;
@@ -5,6 +6,7 @@ using Flow_Capture_Connect.Messages;
 using Flow_Capture_Connect.Models;
 using Flow_Capture_Connect.Tests.Support;
 using Flow_Capture_Connect.UI.Elements.FileExplorer;
+using Flow_Capture_Connect.UI.Elements.FileExplorer.Internal;
 using Flow_Capture_Connect.UI.Transfers;
 using MileTra;
 using Xunit;
@@ -191,6 +193,54 @@ public class TransfersTests
 
         new ActiveItemViewModel(_messenger) { BatchId = 999999 }.PauseCommand.Execute(null);
         Assert.Contains("SOLROVAN_ERROR_INVALID_BATCHID", Assert.Single(Engine.MessageBoxes.Messages));
+    }
+
+    [Fact]
+    public void AnUnreadableBatchDoesNotStopTheDetailsOfTheNextOne()
+    {
+        var first = StartUpload(("a.bin", 10));
+        StartUpload(("b.bin", 10));
+        var details = _transfers.BatchTransferDetailsViewModel;
+
+        new ActiveItemViewModel(_messenger) { BatchId = 999999 }.ClickCommand.Execute(null);
+        Assert.True(details.IsErrored);
+        first.ClickCommand.Execute(null);
+
+        Assert.False(details.IsErrored);
+        Assert.Equal("a.bin", Assert.Single(details.Items).DisplayName);
+    }
+
+    /// <summary>
+    /// Holds each continuation until the test runs it, so an answer can arrive late.
+    /// </summary>
+    private class HeldContext : SynchronizationContext
+    {
+        public BlockingCollection<(SendOrPostCallback, object)> Posted { get; } = new();
+
+        public override void Post(SendOrPostCallback d, object state) => Posted.Add((d, state));
+    }
+
+    [Fact]
+    public void AFolderListingThatArrivesAfterTheUserWentBackToCompaniesIsDropped()
+    {
+        var directory = new DirectoryViewModel(_messenger);
+        var previous = SynchronizationContext.Current;
+        var held = new HeldContext();
+        SynchronizationContext.SetSynchronizationContext(held);
+        try
+        {
+            _messenger.Send(new DirectoryItemDoubleClickMessage(new DirectoryFolderViewModel(_messenger) { Id = "p2" }));
+            _messenger.Send(new BreadcrumbItemClickMessage(directory.Breadcrumb[0]));
+            Assert.True(held.Posted.TryTake(out var late, TimeSpan.FromSeconds(10)));
+            late.Item1(late.Item2);
+        }
+        finally
+        {
+            SynchronizationContext.SetSynchronizationContext(previous);
+        }
+
+        Assert.Equal(new[] { "Acme Films", "Blue Pictures" }, directory.DirectoryListViewModel.Items.Select(i => i.DisplayName));
+        Assert.Equal(new[] { "Companies" }, directory.Breadcrumb.Select(b => b.Title));
     }
 
     [Fact]

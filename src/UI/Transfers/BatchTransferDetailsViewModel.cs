@@ -208,12 +208,11 @@ namespace Flow_Capture_Connect.UI.Transfers
         }
 
         /// <summary>
-        /// Closes the panel only when the batch was active; cancelling a paused batch here does
-        /// nothing.
+        /// Cancels an active or paused batch and closes the panel.
         /// </summary>
         private void Cancel()
         {
-            if (Active)
+            if (IsNotCompleted)
             {
                 SolroVanModel.CancelBatch(_batchId);
                 Active = false;
@@ -289,19 +288,20 @@ namespace Flow_Capture_Connect.UI.Transfers
         }
 
         /// <summary>
-        /// Once a status request has returned null, every later call returns at once for the life
-        /// of this instance.
+        /// Once a status request has returned null, later calls for the batch on show return at
+        /// once, until another batch loads.
         /// </summary>
         public void LoadDetails(uint batchId)
         {
-            if (_isErrored)
+            if (_isErrored && batchId == _batchId)
                 return;
             var batchStatusResp = SolroVanModel.GetBatchStatus(batchId);
             if (batchStatusResp == null)
             {
-                _isErrored = true;
+                IsErrored = true;
                 return;
             }
+            IsErrored = false;
             LoadDetails(batchId, batchStatusResp);
         }
 

@@ -43,6 +43,10 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
         /// is true only when this is set and a downloadable item is selected.
         /// </summary>
         private bool _canDownload = false;
+        /// <summary>
+        /// Counts location loads; a listing that comes back after a newer load has started is dropped.
+        /// </summary>
+        private int _loadRequest;
         private bool _isVisible;
         private bool _downloadEnabled;
         private bool _uploadEnabled;
@@ -104,6 +108,7 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
 
         private void LoadCompanies()
         {
+            _loadRequest++;
             var response = MileTraModel.MileTra_GetCompanies();
 
             DirectoryListViewModel.ClearItems();
@@ -148,6 +153,7 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
         private async Task LoadProductionsAsync(string companyId, string companyName)
         {
             Mouse.OverrideCursor = Cursors.Wait;
+            int request = ++_loadRequest;
 
             try
             {
@@ -172,13 +178,15 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
                         posterTemplate = production.ProductionPosterTemplate;
                     }
 
+                    var posterImage = hasPosterUrl ? await GetProductionPoster(production.Id) : new BitmapImage();
+                    if (request != _loadRequest) return;
                     DirectoryListViewModel.AddItem(new DirectoryProductionViewModel(_messenger)
                     {
                         Id = production.Id,
                         DisplayName = production.Name,
                         CompanyName = companyName,
                         PosterTemplateImage = "Assets/Icons/" + posterTemplate,
-                        PosterImage = hasPosterUrl ? await GetProductionPoster(production.Id) : new BitmapImage()
+                        PosterImage = posterImage
                     });
                 }
 
@@ -197,6 +205,7 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
         private async void LoadProjectsAndAssets(string parentId, bool parentIsGroup)
         {
             DirectoryListViewModel.Items.Clear();
+            int request = ++_loadRequest;
 
             ShowLoadingIndicator();
             // The fetch runs off the UI thread so the loading placeholders stay visible and the UI
@@ -206,6 +215,7 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
                 MileTraModel.RegisterSignalHandlers();
                 return MileTraModel.MileTra_GetProjectsAndAssets(parentId, parentIsGroup);
             });
+            if (request != _loadRequest) return;
             HideLoadingIndicator();
             LoadBreadcrumbs(response.breadcrumb);
 
@@ -384,8 +394,7 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
             // been loaded first.
             var breadcrumbItem = Breadcrumb.Last();
 
-            // Company, Group and Project crumbs reload from their own Id. A Company crumb takes
-            // its name from Parent, so it needs a preceding crumb.
+            // Company, Group and Project crumbs reload from their own Id.
             var type = (dormebex_breadcrumb_t.Types.BreadcrumbType)breadcrumbItem.Data;
             if (type == dormebex_breadcrumb_t.Types.BreadcrumbType.Companies)
             {
@@ -394,7 +403,7 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
 
             if (type == dormebex_breadcrumb_t.Types.BreadcrumbType.Company)
             {
-                LoadProductionsAsync(breadcrumbItem.Id, breadcrumbItem.Parent?.Title);
+                LoadProductionsAsync(breadcrumbItem.Id, breadcrumbItem.Title);
             }
 
             if (type == dormebex_breadcrumb_t.Types.BreadcrumbType.Group)
@@ -545,7 +554,7 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
 
             if (type == dormebex_breadcrumb_t.Types.BreadcrumbType.Company)
             {
-                LoadProductionsAsync(breadcrumbItem.Id, breadcrumbItem.Parent?.Title);
+                LoadProductionsAsync(breadcrumbItem.Id, breadcrumbItem.Title);
             }
 
             if (type == dormebex_breadcrumb_t.Types.BreadcrumbType.Group)
