@@ -284,10 +284,14 @@ namespace Flow_Capture_Connect.Models
             if (err < 0)
             {
                 ShowErrorMessage(err);
+                for (int i = 0; i < num_sources; i++)
+                {
+                    Marshal.FreeCoTaskMem(out_ids[i]);
+                }
                 return new String[0];
             }
 
-            // Only after a successful call are the buffers converted to strings and then released.
+            // After a successful call the buffers are converted to strings and then released.
             String[] ids = new String[num_sources];
             for (int i = 0; i < num_sources; i++)
             {
@@ -328,6 +332,10 @@ namespace Flow_Capture_Connect.Models
             if (err < 0)
             {
                 ShowErrorMessage(err);
+                for (int i = 0; i < num_outputs; i++)
+                {
+                    Marshal.FreeCoTaskMem(out_ids[i]);
+                }
                 return new String[0];
             }
 
@@ -977,6 +985,10 @@ namespace Flow_Capture_Connect.Models
             if (err < 0)
             {
                 ShowErrorMessage(err);
+                for (int i = 0; i < num_audio_devices; i++)
+                {
+                    Marshal.FreeCoTaskMem(out_audio_devices[i]);
+                }
                 return new String[0];
             }
 
@@ -1199,6 +1211,10 @@ namespace Flow_Capture_Connect.Models
             if (err < 0)
             {
                 ShowErrorMessage(err);
+                for (int i = 0; i < num_color_profiles; i++)
+                {
+                    Marshal.FreeCoTaskMem(out_ids[i]);
+                }
                 return new string[0];
             }
 

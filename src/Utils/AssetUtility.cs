@@ -10,6 +10,7 @@ public static class AssetUtility {
     /// "2m 6s", 42.4 gives "42s".
     /// </summary>
     public static string GetFormattedDuration(double duration) {
+        duration = Math.Round(duration);
 
         if (duration >= 3600) {
             // Yay! Hours? Wow!
@@ -29,7 +30,7 @@ public static class AssetUtility {
         } else if (duration >= 60) {
             // At least a full minute. Get minutes and seconds as logical.
             int minutes = (int)(duration / 60);
-            // Rounding happens after the minutes are split off, so 119.6 gives "1m 60s".
+            // The duration is already rounded, so 119.6 gives "2m 0s".
             string seconds = ((int)Math.Round((duration - minutes * 60))).ToString();
             return $"{minutes}m {seconds}s";
         } else {

@@ -324,13 +324,14 @@ namespace Flow_Capture_Connect.UI.Client
                 StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
             }
 
+            bool wasSelected = this.SelectedDestination == destination;
             DeleteDestination(destination);
             ShowAllOutputs();
             AddStreamButtonVisible = false;
             AddStreamPanelVisible = false;
             // This announces that the add-connection button should show, for example once the last
             // destination is gone.
-            if (OutputIds.Count == 0 || this.SelectedDestination == destination)
+            if (OutputIds.Count == 0 || wasSelected)
             {
                 _messenger.Send(new ShowAddConnectionButtonMessage());
             }

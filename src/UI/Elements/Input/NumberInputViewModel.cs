@@ -53,7 +53,7 @@ public class NumberInputViewModel : ObservableObject
         // An empty or never-committed value reads as "0", so consumers never see an empty string
         // here.
         get => !string.IsNullOrEmpty(_committedValue) ? _committedValue : "0";
-        set { SetProperty(ref _value, value); SetProperty(ref _committedValue, value); }
+        set { SetProperty(ref _value, value, nameof(Value)); SetProperty(ref _committedValue, value); }
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ public class NumberInputViewModel : ObservableObject
     {
         // The pattern also matches zero characters, so text that starts with a letter yields an
         // empty match and clears the field, e.g. "a12" becomes "".
-        var match = Regex.Match(Value, editingNumbersPattern);
+        var match = Regex.Match(Value ?? "", editingNumbersPattern);
         Value = match.Value;
     }
 
@@ -74,7 +74,7 @@ public class NumberInputViewModel : ObservableObject
     {
         // The pattern is anchored, so any non-numeric text yields an empty match and commits an
         // empty value, which CommittedValue then reads back as "0".
-        var match = Regex.Match(Value, numberPattern);
+        var match = Regex.Match(Value ?? "", numberPattern);
         Value = match.Value;
 
         // This setter writes both Value and the committed value, so Value ends up set a second

@@ -18,10 +18,10 @@ public class NumberSelectorViewModel : ObservableObject
     /// </summary>
     public NumberSelectorViewModel(string label, int adjustmentAmount, string valueSuffix, ICommand valueChangedCommand)
     {
+        _valueSuffix = valueSuffix;
         Value = 0;
         Label = label;
         _adjustmentAmount = adjustmentAmount;
-        _valueSuffix = valueSuffix;
         IncreaseValueCommand = new RelayCommand(IncreaseValue);
         DecreaseValueCommand = new RelayCommand(DecreaseValue);
         ValueChangedCommand = valueChangedCommand;
