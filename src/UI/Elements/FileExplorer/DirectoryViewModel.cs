@@ -44,7 +44,8 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
         /// </summary>
         private bool _canDownload = false;
         /// <summary>
-        /// Counts location loads; a listing that comes back after a newer load has started is dropped.
+        /// Counts location loads; a listing that comes back after a newer load has started is
+        /// dropped.
         /// </summary>
         private int _loadRequest;
         private bool _isVisible;
