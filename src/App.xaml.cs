@@ -75,7 +75,7 @@ namespace Flow_Capture_Connect
         /// </summary>
         private static bool AcceptLicense()
         {
-            IntPtr config = StreamConfigurationModel.streamConfigurationModel;
+            IntPtr config = StreamConfigurationModel.streamContext;
             if (StreamConfigurationModel.DormebexStream_GetLicenseAccepted(config) == 1)
             {
                 return true;
@@ -99,7 +99,7 @@ namespace Flow_Capture_Connect
             {
                 MileTraModel.Disconnect();
             }
-            StreamConfigurationModel.Destroy(StreamConfigurationModel.streamConfigurationModel);
+            StreamConfigurationModel.Destroy(StreamConfigurationModel.streamContext);
         }
     }
 }

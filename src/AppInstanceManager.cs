@@ -80,7 +80,7 @@ namespace Flow_Capture_Connect {
             NamedPipeServerStream pipeServerStream = new(pipeName, PipeDirection.Out, 1);
 
             Application app = Application.Current;
-            Thread thread = new(new ThreadStart(() => {
+            Thread thread = new(() => {
                 while (true) {
                     // This blocks the background thread until a second launch connects.
                     pipeServerStream.WaitForConnection();
@@ -95,7 +95,7 @@ namespace Flow_Capture_Connect {
                     // Disconnecting frees the pipe so the next launch can connect.
                     pipeServerStream.Disconnect();
                 }
-            })) {
+            }) {
                 // A background thread does not keep the process alive after the app shuts down.
                 IsBackground = true
             };

@@ -14,7 +14,7 @@ public class LiveStreamsTests
 {
     private const string NoSource = "ERROR CODE: DORMEBEX_STREAM_ERROR_NO_SOURCE";
 
-    private static IntPtr Handle => StreamConfigurationModel.streamConfigurationModel;
+    private static IntPtr Handle => StreamConfigurationModel.streamContext;
 
     private readonly StrongReferenceMessenger _messenger = new();
 
@@ -284,7 +284,7 @@ public class LiveStreamsTests
         stream.ReferenceLevelViewModel.DecreaseValueCommand.Execute(null);
         stream.LocalAudioDeviceViewModel.SelectedOptionValue = "Mic 2";
 
-        StreamConfigurationModel.streamConfigurationModel = StreamConfigurationModel.Create(dir);
+        StreamConfigurationModel.streamContext = StreamConfigurationModel.Create(dir);
         var again = new StreamViewModel("NDI_Cam_1", "");
         Assert.Equal("Mic 2", again.LocalAudioDeviceViewModel.SelectedOptionValue);
         Assert.Equal(8000, again.BitrateViewModel.SelectedOptionId);

@@ -48,12 +48,12 @@ public class SettingsTests
         ColorProfileViewModel profile = AddProfile(list);
         Assert.True(list.HasSelectedColorProfile);
         Assert.Contains(profile, list.ColorProfiles);
-        Assert.Equal(new[] { profile.ProfileId }, StreamConfigurationModel.GetColorProfileIds(StreamConfigurationModel.streamConfigurationModel));
+        Assert.Equal(new[] { profile.ProfileId }, StreamConfigurationModel.GetColorProfileIds(StreamConfigurationModel.streamContext));
 
         profile.DeleteCommand.Execute(null);
         Assert.Empty(list.ColorProfiles);
         Assert.True(list.HasNotSelectedColorProfile);
-        Assert.Empty(StreamConfigurationModel.GetColorProfileIds(StreamConfigurationModel.streamConfigurationModel));
+        Assert.Empty(StreamConfigurationModel.GetColorProfileIds(StreamConfigurationModel.streamContext));
         // The rebuild's placeholder has no profile behind it: it must not ask the engine.
         Assert.Empty(Engine.MessageBoxes.Messages);
     }
@@ -97,13 +97,13 @@ public class SettingsTests
         profile.LuminanceMaxViewModel.Value = "1000.5";
         profile.LuminanceMaxViewModel.FilterAndCommit();
 
-        StreamConfigurationModel.streamConfigurationModel = StreamConfigurationModel.Create(dir);
+        StreamConfigurationModel.streamContext = StreamConfigurationModel.Create(dir);
         var readBack = new ColorProfileViewModel(services, profile.ProfileId);
         Assert.Equal(9, readBack.PrimariesViewModel.SelectedOptionId);
         Assert.Equal("1000.5", readBack.LuminanceMaxViewModel.CommittedValue);
 
-        StreamConfigurationModel.SetColorProfileForSourceId(StreamConfigurationModel.streamConfigurationModel, "NDI_Cam_1", profile.ProfileId);
-        Assert.Equal(profile.ProfileId, StreamConfigurationModel.GetColorProfileForSourceId(StreamConfigurationModel.streamConfigurationModel, "NDI_Cam_1"));
+        StreamConfigurationModel.SetColorProfileForSourceId(StreamConfigurationModel.streamContext, "NDI_Cam_1", profile.ProfileId);
+        Assert.Equal(profile.ProfileId, StreamConfigurationModel.GetColorProfileForSourceId(StreamConfigurationModel.streamContext, "NDI_Cam_1"));
         Assert.Empty(Engine.MessageBoxes.Messages);
     }
 }

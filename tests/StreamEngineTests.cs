@@ -6,7 +6,7 @@ namespace Flow_Capture_Connect.Tests;
 
 public class StreamEngineTests
 {
-    private static IntPtr Engine => StreamConfigurationModel.streamConfigurationModel;
+    private static IntPtr Engine => StreamConfigurationModel.streamContext;
 
     [Fact]
     public void SettingsAndColourProfilesSurviveASaveAndASecondCreate()
@@ -19,7 +19,7 @@ public class StreamEngineTests
         StreamConfigurationModel.SetColorProfileForSourceId(Engine, "NDI_Cam_1", profile);
         StreamConfigurationModel.UpdateConfigFile(Engine);
 
-        StreamConfigurationModel.streamConfigurationModel = StreamConfigurationModel.Create(dir);
+        StreamConfigurationModel.streamContext = StreamConfigurationModel.Create(dir);
 
         Assert.Equal(8000, StreamConfigurationModel.GetBitrateForSourceId(Engine, "NDI_Cam_1"));
         Assert.Equal(profile, StreamConfigurationModel.GetColorProfileForSourceId(Engine, "NDI_Cam_1"));

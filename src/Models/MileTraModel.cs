@@ -98,7 +98,7 @@ public class MileTraModel
          
          dormebex_authenticateDeviceResp respResult = new();
          respResult.MergeFrom(managedBytes);
-         var encode =  dormebex_freeResp(resp);
+         dormebex_freeResp(resp);
          
          return respResult;
      }
@@ -241,6 +241,6 @@ public class MileTraModel
 
      public static void Disconnect()
      {
-         var result = dormebex_disconnect(mileTraContext);
+         dormebex_disconnect(mileTraContext);
      }
 }

@@ -412,10 +412,10 @@ namespace Flow_Capture_Connect.Models
         /// </summary>
         private static void ShowErrorMessage(int errorCode)
         {
-            string errorCodeHex = TransfersErrorCodes.GetError(errorCode);
+            string errorName = TransfersErrorCodes.GetError(errorCode);
             // The code is appended to the localized message so users can quote it when reporting a
             // problem.
-            string errorString = Strings.ExceptionThrowOnInvocation + "\n\n ERROR CODE: " + errorCodeHex;
+            string errorString = Strings.ExceptionThrowOnInvocation + "\n\n ERROR CODE: " + errorName;
             StreamConfigurationModel.MessageBox.ShowErrorMessage(errorString);
         }
     }

@@ -26,7 +26,7 @@ namespace Flow_Capture_Connect.Models
         /// <summary>
         /// This is the shared native handle. IntPtr.Zero means it has not been created yet.
         /// </summary>
-        public static IntPtr streamConfigurationModel = IntPtr.Zero;
+        public static IntPtr streamContext = IntPtr.Zero;
 
         public static String ApplicationDataDir { get; private set; }
         public static String ConfigurationDir { get; private set; }
@@ -51,7 +51,7 @@ namespace Flow_Capture_Connect.Models
         /// </summary>
         public static void CreateStreamConfigurationModel(bool logging)
         {
-            if (streamConfigurationModel == IntPtr.Zero)
+            if (streamContext == IntPtr.Zero)
             {
                 // The configuration directory must exist before the native library is created,
                 // because its path is passed to DormebexStream_Create.
@@ -63,7 +63,7 @@ namespace Flow_Capture_Connect.Models
                     fileStream = new FileStream(Path.Join(ApplicationDataDir ?? "", GenerateLogFileName() ?? ""), FileMode.Create);
                 }
 
-                streamConfigurationModel = DormebexStream_Create(Marshal.StringToCoTaskMemUTF8(ConfigurationDir));
+                streamContext = DormebexStream_Create(Marshal.StringToCoTaskMemUTF8(ConfigurationDir));
                 // The message box service is resolved after the handle is created. Every error
                 // path in this class goes through MessageBox, so those paths depend on this call
                 // having run.
@@ -83,10 +83,10 @@ namespace Flow_Capture_Connect.Models
         {
             // The data folder is placed under the roaming ApplicationData folder.
             // Directory.CreateDirectory would also succeed if the folder already exists.
-            StreamConfigurationModel.ApplicationDataDir = Path.Join(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) ?? "", "DormebexConnect");
-            if (!Directory.Exists(StreamConfigurationModel.ApplicationDataDir))
+            ApplicationDataDir = Path.Join(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) ?? "", "DormebexConnect");
+            if (!Directory.Exists(ApplicationDataDir))
             {
-                Directory.CreateDirectory(StreamConfigurationModel.ApplicationDataDir);
+                Directory.CreateDirectory(ApplicationDataDir);
             }
         }
 
@@ -94,12 +94,12 @@ namespace Flow_Capture_Connect.Models
         {
             // ApplicationDataDir is set by this call and is needed to build ConfigurationDir just
             // below.
-            StreamConfigurationModel.EnsureAppDataDirectory();
+            EnsureAppDataDirectory();
 
-            StreamConfigurationModel.ConfigurationDir = Path.Join(StreamConfigurationModel.ApplicationDataDir ?? "", "Config");
-            if (!Directory.Exists(StreamConfigurationModel.ConfigurationDir))
+            ConfigurationDir = Path.Join(ApplicationDataDir ?? "", "Config");
+            if (!Directory.Exists(ConfigurationDir))
             {
-                Directory.CreateDirectory(StreamConfigurationModel.ConfigurationDir);
+                Directory.CreateDirectory(ConfigurationDir);
             }
         }
 
@@ -114,9 +114,9 @@ namespace Flow_Capture_Connect.Models
 
         private static void ShowColorProfileErrorMessage(int errorCode)
         {
-            // Code -7 from a rename gets its own wording. Every other code falls through to the
-            // generic message built from ErrorCodes.
-            if (errorCode == -7)
+            // DORMEBEX_STREAM_ERROR_COLOR_PROFILE_EXISTS from a rename gets its own wording. Every
+            // other code falls through to the generic message built from ErrorCodes.
+            if (errorCode == ErrorCodes.DORMEBEX_STREAM_ERROR_COLOR_PROFILE_EXISTS)
             {
                 String errorMessage = "Unable to rename a color profile to a name that already exists.";
                 MessageBox.ShowErrorMessage(errorMessage);
@@ -580,18 +580,18 @@ namespace Flow_Capture_Connect.Models
         public static String GetFolderNameForOutputId(IntPtr ptr, String id)
         {
             IntPtr id_str = Marshal.StringToCoTaskMemUTF8(id);
-            IntPtr new_id = Marshal.AllocCoTaskMem(DORMEBEX_STREAM_MAX_STRING_LENGTH);
-            int err = DormebexStream_GetFolderNameForOutputId(ptr, id_str, new_id, DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            IntPtr folder_name = Marshal.AllocCoTaskMem(DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            int err = DormebexStream_GetFolderNameForOutputId(ptr, id_str, folder_name, DORMEBEX_STREAM_MAX_STRING_LENGTH);
             if (err < 0)
             {
                 ShowErrorMessage(err);
-                Marshal.FreeCoTaskMem(new_id);
+                Marshal.FreeCoTaskMem(folder_name);
                 Marshal.FreeCoTaskMem(id_str);
                 return "";
             }
 
-            String folder_name_str = Marshal.PtrToStringUTF8(new_id, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
-            Marshal.FreeCoTaskMem(new_id);
+            String folder_name_str = Marshal.PtrToStringUTF8(folder_name, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
+            Marshal.FreeCoTaskMem(folder_name);
             Marshal.FreeCoTaskMem(id_str);
             return folder_name_str;
         }
@@ -601,18 +601,18 @@ namespace Flow_Capture_Connect.Models
         public static String GetRegistrationNameForOutputId(IntPtr ptr, String id)
         {
             IntPtr id_str = Marshal.StringToCoTaskMemUTF8(id);
-            IntPtr new_id = Marshal.AllocCoTaskMem(DORMEBEX_STREAM_MAX_STRING_LENGTH);
-            int err = DormebexStream_GetRegistrationNameForOutputId(ptr, id_str, new_id, DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            IntPtr registration_name = Marshal.AllocCoTaskMem(DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            int err = DormebexStream_GetRegistrationNameForOutputId(ptr, id_str, registration_name, DORMEBEX_STREAM_MAX_STRING_LENGTH);
             if (err < 0)
             {
                 ShowErrorMessage(err);
-                Marshal.FreeCoTaskMem(new_id);
+                Marshal.FreeCoTaskMem(registration_name);
                 Marshal.FreeCoTaskMem(id_str);
                 return "";
             }
 
-            String registration_name_str = Marshal.PtrToStringUTF8(new_id, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
-            Marshal.FreeCoTaskMem(new_id);
+            String registration_name_str = Marshal.PtrToStringUTF8(registration_name, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
+            Marshal.FreeCoTaskMem(registration_name);
             Marshal.FreeCoTaskMem(id_str);
             return registration_name_str;
         }
@@ -1154,7 +1154,6 @@ namespace Flow_Capture_Connect.Models
         public static void SetDataForColorProfileId(IntPtr ptr, String id, ColorProfileModel data)
         {
             IntPtr id_str = Marshal.StringToCoTaskMemUTF8(id);
-            ColorProfileModel colorProfileModel = new ColorProfileModel();
             int err = DormebexStream_SetDataForColorProfileId(ptr, id_str,
                 data.colorPrimaries,
                 data.colorTransfer,
@@ -1311,18 +1310,18 @@ namespace Flow_Capture_Connect.Models
         public static String GetColorProfileForSourceId(IntPtr ptr, String id)
         {
             IntPtr id_str = Marshal.StringToCoTaskMemUTF8(id);
-            IntPtr new_id = Marshal.AllocCoTaskMem(DORMEBEX_STREAM_MAX_STRING_LENGTH);
-            int err = DormebexStream_GetColorProfileForSourceId(ptr, id_str, new_id, DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            IntPtr color_profile_id = Marshal.AllocCoTaskMem(DORMEBEX_STREAM_MAX_STRING_LENGTH);
+            int err = DormebexStream_GetColorProfileForSourceId(ptr, id_str, color_profile_id, DORMEBEX_STREAM_MAX_STRING_LENGTH);
             if (err < 0)
             {
                 ShowErrorMessage(err);
-                Marshal.FreeCoTaskMem(new_id);
+                Marshal.FreeCoTaskMem(color_profile_id);
                 Marshal.FreeCoTaskMem(id_str);
                 return "";
             }
 
-            String color_profile_id_str = Marshal.PtrToStringUTF8(new_id, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
-            Marshal.FreeCoTaskMem(new_id);
+            String color_profile_id_str = Marshal.PtrToStringUTF8(color_profile_id, DORMEBEX_STREAM_MAX_STRING_LENGTH).Split('\0')[0];
+            Marshal.FreeCoTaskMem(color_profile_id);
             Marshal.FreeCoTaskMem(id_str);
             return color_profile_id_str;
         }

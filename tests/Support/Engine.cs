@@ -37,7 +37,7 @@ internal class Engine : StreamConfigurationModel
         Directory.CreateDirectory(dir);
         File.WriteAllLines(Path.Combine(dir, "sources.txt"), sources);
         File.WriteAllLines(Path.Combine(dir, "audio_devices.txt"), audioDevices);
-        streamConfigurationModel = Create(dir);
+        streamContext = Create(dir);
         return dir;
     }
 

@@ -122,7 +122,7 @@ public class AddNewConnectionViewModel : ObservableObject
             _callingApi = true;
             try
             {
-                var r = StreamConfigurationModel.PollForToken(StreamConfigurationModel.streamConfigurationModel, IntPtr.Zero, IntPtr.Zero);
+                var r = StreamConfigurationModel.PollForToken(StreamConfigurationModel.streamContext, IntPtr.Zero, IntPtr.Zero);
                 if (r == 0)
                 {
                     _messenger.Send(new StreamConnectionAddedMessage());
@@ -153,7 +153,7 @@ public class AddNewConnectionViewModel : ObservableObject
 
     private string GetUserCode()
     {
-        return StreamConfigurationModel.GetUserCode(StreamConfigurationModel.streamConfigurationModel);
+        return StreamConfigurationModel.GetUserCode(StreamConfigurationModel.streamContext);
     }
 
     private void SetExpirationTime(bool forse = false)

@@ -131,7 +131,7 @@ namespace Flow_Capture_Connect.UI.Client
         private void PollTheSources()
         {
             // Request Sources list.
-            StreamConfigurationModel.UpdateSourcesAndOutputs(StreamConfigurationModel.streamConfigurationModel);
+            StreamConfigurationModel.UpdateSourcesAndOutputs(StreamConfigurationModel.streamContext);
 
             // Update UI.
             Application.Current.Dispatcher.Invoke(() =>
@@ -170,7 +170,7 @@ namespace Flow_Capture_Connect.UI.Client
         /// </summary>
         public void UpdateOutputList()
         {
-            string[] ids = StreamConfigurationModel.GetOutputIds(StreamConfigurationModel.streamConfigurationModel);
+            string[] ids = StreamConfigurationModel.GetOutputIds(StreamConfigurationModel.streamContext);
 
             OutputIds.Clear();
             // The old destinations are discarded, so none stays selected and nothing is offered
@@ -196,7 +196,7 @@ namespace Flow_Capture_Connect.UI.Client
 
         private void FillStreamSourceList()
         {
-            string[] ids = StreamConfigurationModel.GetSourceIds(StreamConfigurationModel.streamConfigurationModel);
+            string[] ids = StreamConfigurationModel.GetSourceIds(StreamConfigurationModel.streamContext);
 
             _settingsSourceList.Clear();
             for (int i = 0; i < ids.Length; ++i)
@@ -246,10 +246,10 @@ namespace Flow_Capture_Connect.UI.Client
             AddStreamButtonVisible = true;
             // This uses SelectedSource and SelectedDestination as they are. CanAddSource gates the
             // source side.
-            StreamConfigurationModel.AddOutputToSource(StreamConfigurationModel.streamConfigurationModel, SelectedSource.SourceId, SelectedDestination.AssetName);
+            StreamConfigurationModel.AddOutputToSource(StreamConfigurationModel.streamContext, SelectedSource.SourceId, SelectedDestination.AssetName);
             // The new link is written to the config file before the destination reloads its source
             // list.
-            StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
+            StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamContext);
             SelectedDestination.FillStreamSources();
             SelectedDestination.ShowSourcesPanel = true;
         }
@@ -270,7 +270,7 @@ namespace Flow_Capture_Connect.UI.Client
             }
             // Sources are refreshed right before the panel opens, so the list is current even when
             // the timer is stopped.
-            StreamConfigurationModel.UpdateSourcesAndOutputs(StreamConfigurationModel.streamConfigurationModel);
+            StreamConfigurationModel.UpdateSourcesAndOutputs(StreamConfigurationModel.streamContext);
             FillStreamSourceList();
             SetFilterSourceToAll();
             AddStreamPanelVisible = true;
@@ -316,12 +316,12 @@ namespace Flow_Capture_Connect.UI.Client
             DestinationViewModel destination = message.Value as DestinationViewModel;
 
             // Save the configuration if the destination was removed from the server
-            bool destinationRemovedFromServer = StreamConfigurationModel.DeleteOutputStream(StreamConfigurationModel.streamConfigurationModel, destination.AssetName);
+            bool destinationRemovedFromServer = StreamConfigurationModel.DeleteOutputStream(StreamConfigurationModel.streamContext, destination.AssetName);
             // The configuration is saved only when the server reports the output as removed. The
             // local list entry is removed either way.
             if (destinationRemovedFromServer) 
             {
-                StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
+                StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamContext);
             }
 
             bool wasSelected = this.SelectedDestination == destination;
@@ -349,7 +349,7 @@ namespace Flow_Capture_Connect.UI.Client
             }
             // The app-wide live indicator comes from the model's active stream count, not from
             // this view's destinations, so streams outside OutputIds also count.
-            bool anyStreaming = StreamConfigurationModel.GetNumActiveStreams(StreamConfigurationModel.streamConfigurationModel) > 0;
+            bool anyStreaming = StreamConfigurationModel.GetNumActiveStreams(StreamConfigurationModel.streamContext) > 0;
             var messenger = App.Current.Services.GetRequiredService<IMessenger>();
             if(anyStreaming)
                 messenger.Send(new StreamingActivatedMessage());

@@ -35,7 +35,7 @@ public class DestinationViewModel : ObservableObject
 
     public DestinationViewModel(string outputId)
     {
-        IntPtr handle = StreamConfigurationModel.streamConfigurationModel;
+        IntPtr handle = StreamConfigurationModel.streamContext;
         AssetName = outputId;
         AssetDisplayName = StreamConfigurationModel.GetAssetNameForOutputId(handle, outputId);
         ProductionName = StreamConfigurationModel.GetProductionNameForOutputId(handle, outputId);
@@ -81,7 +81,7 @@ public class DestinationViewModel : ObservableObject
     public void FillStreamSources()
     {
         StreamSources.Clear();
-        foreach (string sourceId in StreamConfigurationModel.GetSourceIdsForOutputId(StreamConfigurationModel.streamConfigurationModel, AssetName))
+        foreach (string sourceId in StreamConfigurationModel.GetSourceIdsForOutputId(StreamConfigurationModel.streamContext, AssetName))
         {
             StreamSources.Add(new StreamViewModel(sourceId, AssetName));
         }
@@ -93,7 +93,7 @@ public class DestinationViewModel : ObservableObject
         {
             source.Update();
         }
-        NumActiveSources = StreamConfigurationModel.GetNumActiveSourcesForOutputId(StreamConfigurationModel.streamConfigurationModel, AssetName);
+        NumActiveSources = StreamConfigurationModel.GetNumActiveSourcesForOutputId(StreamConfigurationModel.streamContext, AssetName);
     }
 
     private void Select()

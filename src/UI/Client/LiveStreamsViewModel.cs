@@ -117,7 +117,7 @@ public class LiveStreamsViewModel : ObservableObject,
     public void Receive(DeleteDestinationSourceMessage message)
     {
         var stream = (StreamViewModel)message.Value;
-        IntPtr engine = StreamConfigurationModel.streamConfigurationModel;
+        IntPtr engine = StreamConfigurationModel.streamContext;
         StreamConfigurationModel.RemoveOutputFromSource(engine, stream.SourceId, stream.DestinationId);
         StreamConfigurationModel.UpdateConfigFile(engine);
         DestinationList.OutputIds.FirstOrDefault(d => d.AssetName == stream.DestinationId)?.FillStreamSources();

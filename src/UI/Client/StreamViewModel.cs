@@ -98,14 +98,14 @@ namespace Flow_Capture_Connect.UI.Client
         {
             // Sync offset and reference level are stored and saved to the config file on every
             // change of the number selector.
-            StreamConfigurationModel.SetSyncOffsetForSourceId(StreamConfigurationModel.streamConfigurationModel, SourceId, AudioOffsetViewModel.Value);
-            StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
+            StreamConfigurationModel.SetSyncOffsetForSourceId(StreamConfigurationModel.streamContext, SourceId, AudioOffsetViewModel.Value);
+            StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamContext);
         }
         
         private void ReferenceLevelChanged()
         {
-            StreamConfigurationModel.SetReferenceLevelForSourceId(StreamConfigurationModel.streamConfigurationModel, SourceId, ReferenceLevelViewModel.Value);
-            StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
+            StreamConfigurationModel.SetReferenceLevelForSourceId(StreamConfigurationModel.streamContext, SourceId, ReferenceLevelViewModel.Value);
+            StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamContext);
         }
 
         private void DeleteSource()
@@ -123,7 +123,7 @@ namespace Flow_Capture_Connect.UI.Client
             UpdateStatus();
             if (IsAvailable)
             {
-                StreamConfigurationModel.ToggleStreamStatus(StreamConfigurationModel.streamConfigurationModel, SourceId,
+                StreamConfigurationModel.ToggleStreamStatus(StreamConfigurationModel.streamContext, SourceId,
                     DestinationId);
             }
 
@@ -326,7 +326,7 @@ namespace Flow_Capture_Connect.UI.Client
         {
             byte[] thumb =
                 StreamConfigurationModel.GetThumbnailForSourceId(
-                    StreamConfigurationModel.streamConfigurationModel, sourceId);
+                    StreamConfigurationModel.streamContext, sourceId);
             // The buffer is read as 32-bit BGRA, four bytes per pixel, so the stride is width × 4;
             // with width 320 each row is 1280 bytes and the buffer must hold at least stride ×
             // height bytes.
@@ -340,8 +340,8 @@ namespace Flow_Capture_Connect.UI.Client
                 thumb,
                 StreamConfigurationModel.GetThumbnailWidth() * 4);
 
-            Height = StreamConfigurationModel.GetHeightForSourceId(StreamConfigurationModel.streamConfigurationModel, sourceId);
-            Fps = StreamConfigurationModel.GetFpsForSourceId(StreamConfigurationModel.streamConfigurationModel, sourceId);
+            Height = StreamConfigurationModel.GetHeightForSourceId(StreamConfigurationModel.streamContext, sourceId);
+            Fps = StreamConfigurationModel.GetFpsForSourceId(StreamConfigurationModel.streamContext, sourceId);
             StreamConfigurationModel.FlushLogFile();
         }
 
@@ -352,7 +352,7 @@ namespace Flow_Capture_Connect.UI.Client
             // Availability status
             int availabilityStatus =
                 StreamConfigurationModel.GetAvailableForSourceId(
-                    StreamConfigurationModel.streamConfigurationModel, sourceId);
+                    StreamConfigurationModel.streamContext, sourceId);
             // Only a status of 0 counts as available; any other value marks the source
             // unavailable.
             IsAvailable = (availabilityStatus == 0);
@@ -406,7 +406,7 @@ namespace Flow_Capture_Connect.UI.Client
                 new NumberSelectorViewModel(Strings.StreamOptionsSyncOffset, 50, "ms",
                     AudioOffsetChangedCommand);
             AudioOffsetViewModel.Value =
-                StreamConfigurationModel.GetSyncOffsetForSourceId(StreamConfigurationModel.streamConfigurationModel,
+                StreamConfigurationModel.GetSyncOffsetForSourceId(StreamConfigurationModel.streamContext,
                     SourceId);
             
             // Reference Audio Level View Model
@@ -414,7 +414,7 @@ namespace Flow_Capture_Connect.UI.Client
                 new NumberSelectorViewModel(Strings.StreamOptionsReferenceLevel, 1, "dB",
                     ReferenceLevelChangedCommand);
             ReferenceLevelViewModel.Value =
-                StreamConfigurationModel.GetReferenceLevelForSourceId(StreamConfigurationModel.streamConfigurationModel,
+                StreamConfigurationModel.GetReferenceLevelForSourceId(StreamConfigurationModel.streamContext,
                     SourceId);
             
             // Resolution View Model
@@ -435,7 +435,7 @@ namespace Flow_Capture_Connect.UI.Client
             // assignment.
             int resolution =
                 ResolutionViewModel.SelectedOptionId =
-                    StreamConfigurationModel.GetScaledHeightForSourceId(StreamConfigurationModel.streamConfigurationModel,
+                    StreamConfigurationModel.GetScaledHeightForSourceId(StreamConfigurationModel.streamContext,
                         SourceId);
             if (resolution >= 0)
             {
@@ -457,7 +457,7 @@ namespace Flow_Capture_Connect.UI.Client
             // being non-negative.
             int bitrate =
                 BitrateViewModel.SelectedOptionId =
-                    StreamConfigurationModel.GetBitrateForSourceId(StreamConfigurationModel.streamConfigurationModel,
+                    StreamConfigurationModel.GetBitrateForSourceId(StreamConfigurationModel.streamContext,
                         SourceId);
             if (bitrate >= 0)
             {
@@ -473,7 +473,7 @@ namespace Flow_Capture_Connect.UI.Client
             LocalAudioDeviceViewModel =
                 new DropdownViewModel(Strings.StreamOptionsLocalAudioDevice, audioDevices, AudioDeviceChangedCommand);
             string currentDevice = StreamConfigurationModel.GetAudioDeviceForSource(
-                StreamConfigurationModel.streamConfigurationModel, SourceId);
+                StreamConfigurationModel.streamContext, SourceId);
             // A stored device no longer in the list, or none stored, falls back to the None entry
             // so the dropdown never selects a missing value.
             if (audioDevices.Contains(currentDevice))
@@ -489,12 +489,12 @@ namespace Flow_Capture_Connect.UI.Client
             List<string> colorProfileIds = new List<string>();
             colorProfileIds.Add(Strings.DropdownViewNone);
             colorProfileIds.AddRange(StreamConfigurationModel.GetColorProfileIds(
-                StreamConfigurationModel.streamConfigurationModel));
+                StreamConfigurationModel.streamContext));
             ColorProfileViewModel =
                 new DropdownViewModel(Strings.StreamOptionsColorProfile, colorProfileIds, ColorProfileChangedCommand, ColorProfilesInflatedCommand);
             string colorProfile =
                 StreamConfigurationModel.GetColorProfileForSourceId(
-                    StreamConfigurationModel.streamConfigurationModel,
+                    StreamConfigurationModel.streamContext,
                     SourceId);
             if (colorProfileIds.Contains(colorProfile))
             {
@@ -517,16 +517,16 @@ namespace Flow_Capture_Connect.UI.Client
                 if (audioDevice == Strings.DropdownViewNone)
                 {
                     StreamConfigurationModel.RemoveAudioDevicesFromSource(
-                        StreamConfigurationModel.streamConfigurationModel, SourceId);
+                        StreamConfigurationModel.streamContext, SourceId);
                 }
                 else
                 {
                     StreamConfigurationModel.AddAudioDeviceToSource(
-                        StreamConfigurationModel.streamConfigurationModel,
+                        StreamConfigurationModel.streamContext,
                         SourceId, audioDevice);
                 }
 
-                StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
+                StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamContext);
             }
         }
 
@@ -540,18 +540,18 @@ namespace Flow_Capture_Connect.UI.Client
                 if (colorProfileId == Strings.DropdownViewNone)
                 {
                     StreamConfigurationModel.ClearColorProfileForSourceId(
-                        StreamConfigurationModel.streamConfigurationModel, SourceId);
+                        StreamConfigurationModel.streamContext, SourceId);
                 }
                 else
                 {
                     StreamConfigurationModel.SetColorProfileForSourceId(
-                        StreamConfigurationModel.streamConfigurationModel,
+                        StreamConfigurationModel.streamContext,
                         SourceId, colorProfileId);
                 }
 
                 // The config file is written after every colour profile change, including clearing
                 // it.
-                StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
+                StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamContext);
             }
         }
         
@@ -564,7 +564,7 @@ namespace Flow_Capture_Connect.UI.Client
             List<string> colorProfileIds = new List<string>();
             colorProfileIds.Add(Strings.DropdownViewNone);
             colorProfileIds.AddRange(StreamConfigurationModel.GetColorProfileIds(
-                StreamConfigurationModel.streamConfigurationModel));
+                StreamConfigurationModel.streamContext));
             ColorProfileViewModel.UpdateOptions(colorProfileIds);
         }
 
@@ -577,10 +577,10 @@ namespace Flow_Capture_Connect.UI.Client
                 if (resolution >= 0)
                 {
                     StreamConfigurationModel.SetScaledHeightForSourceId(
-                        StreamConfigurationModel.streamConfigurationModel, SourceId, resolution);
+                        StreamConfigurationModel.streamContext, SourceId, resolution);
                 }
 
-                StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
+                StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamContext);
             }
         }
 
@@ -593,10 +593,10 @@ namespace Flow_Capture_Connect.UI.Client
                 if (bitrate >= 0)
                 {
                     StreamConfigurationModel.SetBitrateForSourceId(
-                        StreamConfigurationModel.streamConfigurationModel, SourceId, bitrate);
+                        StreamConfigurationModel.streamContext, SourceId, bitrate);
                 }
 
-                StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
+                StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamContext);
             }
         }
         
@@ -604,7 +604,7 @@ namespace Flow_Capture_Connect.UI.Client
         public void UpdateStreamingStatus()
         {
             int status =
-                StreamConfigurationModel.GetStreamStatus(StreamConfigurationModel.streamConfigurationModel, SourceId,
+                StreamConfigurationModel.GetStreamStatus(StreamConfigurationModel.streamContext, SourceId,
                     DestinationId);
 
             // The change is measured before StreamStatus is overwritten, so

@@ -82,7 +82,7 @@ namespace Flow_Capture_Connect.UI.Settings
 		}
 		public void UpdateProfilesList()
 		{
-			string[] profiles = StreamConfigurationModel.GetColorProfileIds(StreamConfigurationModel.streamConfigurationModel);
+			string[] profiles = StreamConfigurationModel.GetColorProfileIds(StreamConfigurationModel.streamContext);
 			ColorProfiles.Clear();
 			foreach (string profile in profiles)
 			{
@@ -101,9 +101,9 @@ namespace Flow_Capture_Connect.UI.Settings
 		}
 		public void StartAddingColorProfile()
 		{
-			string profileId = StreamConfigurationModel.CreateColorProfileWithDefaultId(StreamConfigurationModel.streamConfigurationModel);
+			string profileId = StreamConfigurationModel.CreateColorProfileWithDefaultId(StreamConfigurationModel.streamContext);
 			// The new profile is saved to the config file before it is shown.
-			StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
+			StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamContext);
 			ColorProfileViewModel newProfileViewModel = new ColorProfileViewModel(_serviceProvider, profileId);
 			ColorProfiles.Add(newProfileViewModel);
 			// This goes through the profile's own select path, which is expected to come back here

@@ -65,7 +65,7 @@ namespace Flow_Capture_Connect.UI.Settings
 
 			ColorProfileModel data = string.IsNullOrEmpty(profileId)
 				? new ColorProfileModel()
-				: StreamConfigurationModel.GetDataForColorProfileId(StreamConfigurationModel.streamConfigurationModel, profileId);
+				: StreamConfigurationModel.GetDataForColorProfileId(StreamConfigurationModel.streamContext, profileId);
 
 			PrimariesViewModel = NewDropdown(Strings.SettingsColorProfilesPrimaries, ColorProfileModel.primaryIdMap, data.colorPrimaries);
 			TransferViewModel = NewDropdown(Strings.SettingsColorProfilesTransfer, ColorProfileModel.transferIdMap, data.colorTransfer);
@@ -112,17 +112,17 @@ namespace Flow_Capture_Connect.UI.Settings
 
 		private void Rename()
 		{
-			if (StreamConfigurationModel.RenameColorProfileWithId(StreamConfigurationModel.streamConfigurationModel, ProfileId, NewProfileId))
+			if (StreamConfigurationModel.RenameColorProfileWithId(StreamConfigurationModel.streamContext, ProfileId, NewProfileId))
 			{
 				ProfileId = NewProfileId;
-				StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
+				StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamContext);
 			}
 		}
 
 		private void Delete()
 		{
-			StreamConfigurationModel.DeleteColorProfile(StreamConfigurationModel.streamConfigurationModel, ProfileId);
-			StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
+			StreamConfigurationModel.DeleteColorProfile(StreamConfigurationModel.streamContext, ProfileId);
+			StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamContext);
 			_messenger.Send(new DeleteColorProfileMessage(this));
 		}
 
@@ -176,8 +176,8 @@ namespace Flow_Capture_Connect.UI.Settings
 			_data.hdrMaxFall = (int)Number(MaxFallViewModel);
 			_data.hdrMaxCll = (int)Number(MaxCllViewModel);
 
-			StreamConfigurationModel.SetDataForColorProfileId(StreamConfigurationModel.streamConfigurationModel, ProfileId, _data);
-			StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamConfigurationModel);
+			StreamConfigurationModel.SetDataForColorProfileId(StreamConfigurationModel.streamContext, ProfileId, _data);
+			StreamConfigurationModel.UpdateConfigFile(StreamConfigurationModel.streamContext);
 		}
 
 		private static byte SelectedByte(DropdownViewModel dropdown, byte current)
