@@ -122,8 +122,8 @@ public class AddNewConnectionViewModel : ObservableObject
             _callingApi = true;
             try
             {
-                var r = StreamConfigurationModel.PollForToken(StreamConfigurationModel.streamContext, IntPtr.Zero, IntPtr.Zero);
-                if (r == 0)
+                var result = StreamConfigurationModel.PollForToken(StreamConfigurationModel.streamContext, IntPtr.Zero, IntPtr.Zero);
+                if (result == 0)
                 {
                     _messenger.Send(new StreamConnectionAddedMessage());
                 }

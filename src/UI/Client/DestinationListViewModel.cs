@@ -289,9 +289,9 @@ namespace Flow_Capture_Connect.UI.Client
 
         public void ShowAllOutputs()
         {
-            foreach (var id in OutputIds)
+            foreach (var destination in OutputIds)
             {
-                id.IsVisible = true;
+                destination.IsVisible = true;
             }
         }
         

@@ -184,7 +184,7 @@ namespace Flow_Capture_Connect.UI.Client
         private DropdownViewModel _bitrateViewModel;
         private DropdownViewModel _localAudioDeviceViewModel;
         private NumberSelectorViewModel _audioOffsetViewModel;
-        private NumberSelectorViewModel _volumeViewModel;
+        private NumberSelectorViewModel _referenceLevelViewModel;
         private float audioOffset;
         private int fps;
         private int height;
@@ -282,8 +282,8 @@ namespace Flow_Capture_Connect.UI.Client
 
         public NumberSelectorViewModel ReferenceLevelViewModel
         {
-            get => _volumeViewModel;
-            set => SetProperty(ref _volumeViewModel, value);
+            get => _referenceLevelViewModel;
+            set => SetProperty(ref _referenceLevelViewModel, value);
         }
 
         public float AudioOffset
@@ -338,7 +338,7 @@ namespace Flow_Capture_Connect.UI.Client
                 PixelFormats.Bgra32,
                 BitmapPalettes.WebPaletteTransparent,
                 thumb,
-                StreamConfigurationModel.GetThumbnailWidth() * 4);
+                StreamConfigurationModel.GetThumbnailWidth() * StreamConfigurationModel.DORMEBEX_STREAM_THUMBNAIL_BYTES_PER_PIXEL);
 
             Height = StreamConfigurationModel.GetHeightForSourceId(StreamConfigurationModel.streamContext, sourceId);
             Fps = StreamConfigurationModel.GetFpsForSourceId(StreamConfigurationModel.streamContext, sourceId);

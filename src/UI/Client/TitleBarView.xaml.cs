@@ -3,7 +3,7 @@ using System.Windows.Controls;
 namespace Flow_Capture_Connect.UI.Client
 {
     /// <summary>
-    /// Minimal UserControl to satisfy XAML references. The XAML defines its runtime content.
+    /// Code-behind of the title bar; its content is defined in TitleBarView.xaml.
     /// </summary>
     public partial class TitleBarView : UserControl
     {
