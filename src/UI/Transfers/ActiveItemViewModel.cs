@@ -156,7 +156,7 @@ namespace Flow_Capture_Connect.UI.Transfers
         public ICommand ShowHideErrorPanelCommand { get; }
         #endregion
 
-        public ActiveItemViewModel(IMessenger messenger) :base()
+        public ActiveItemViewModel(IMessenger messenger)
         {
             _messenger = messenger;
 

@@ -20,7 +20,7 @@ namespace Flow_Capture_Connect.UI.Transfers
         private IMessenger _messenger;
         public ObservableCollection<ActiveItemViewModel> Items { get; } = new ObservableCollection<ActiveItemViewModel>();
 
-        public ActiveTransfersViewModel(IMessenger messenger) : base()
+        public ActiveTransfersViewModel(IMessenger messenger)
         {
             _messenger = messenger;
             _timer = new Timer();

@@ -177,7 +177,7 @@ namespace Flow_Capture_Connect.UI.Transfers
 
         private uint _batchId = UInt32.MaxValue;
 
-        public BatchTransferDetailsViewModel() : base() 
+        public BatchTransferDetailsViewModel()
         {
             ShowPanel = true;
             // Set through the property so SortDescending starts false as its inverse.
@@ -278,12 +278,12 @@ namespace Flow_Capture_Connect.UI.Transfers
             // Example: progress 37 gives "37%"; 0 also gives "0%", so both branches yield the same
             // text for zero.
             ProgressPerc = batchStatusResp.TransferProgress == 0 ? "0%" : $"{batchStatusResp.TransferProgress}%";
-            // Status 1 counts as active and 4 as completed; status 5 also clears IsNotCompleted.
-            Active = batchStatusResp.Status ==1;
-            IsCompleted = batchStatusResp.Status == 4;
+            // Active and Complete set their flags; Cancelled also clears IsNotCompleted.
+            Active = batchStatusResp.Status == (uint)BatchStatus.Active;
+            IsCompleted = batchStatusResp.Status == (uint)BatchStatus.Complete;
             // Assigned after IsCompleted, whose setter already set IsNotCompleted, so this value
             // wins.
-            IsNotCompleted = !IsCompleted && batchStatusResp.Status != 5;
+            IsNotCompleted = !IsCompleted && batchStatusResp.Status != (uint)BatchStatus.Cancelled;
             LoadItems(batchId);
         }
 

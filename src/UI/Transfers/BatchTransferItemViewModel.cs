@@ -139,7 +139,7 @@ namespace Flow_Capture_Connect.UI.Transfers
         public ICommand? CancelCommand { get; set; }
         public ICommand ShowHideErrorPanelCommand { get; }
         #endregion
-        public BatchTransferItemViewModel(uint batchId, string taskId) :base()
+        public BatchTransferItemViewModel(uint batchId, string taskId)
         {
             BatchId= batchId;
             TaskId= taskId;

@@ -100,7 +100,7 @@ namespace Flow_Capture_Connect.UI.Transfers
         public ICommand? CancelCommand { get; set; }
         #endregion
 
-        public CompleteItemViewModel(IMessenger messenger) : base()
+        public CompleteItemViewModel(IMessenger messenger)
         {
             _messenger = messenger;
             CancelCommand = new RelayCommand(Cancel);

@@ -204,8 +204,8 @@ public class ConfirmDownloadViewModel : ObservableObject
     public void ClearCategories()
     {
         // Handlers are removed before Clear so cleared items no longer update this panel.
-        var selectedCatItems = Categories.OfType<DownloadFormatCategoryItem>().ToList();
-        foreach (var item in selectedCatItems)
+        var categoryItems = Categories.OfType<DownloadFormatCategoryItem>().ToList();
+        foreach (var item in categoryItems)
         {
             item.PropertyChanged -= Item_PropertyChanged;
             Categories.Add(item);

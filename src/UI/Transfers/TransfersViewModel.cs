@@ -476,14 +476,14 @@ namespace Flow_Capture_Connect.UI.Transfers
         {
             // CompletionTime is read as Unix seconds and shown in local format, for example 0
             // becomes "01 Jan 70".
-            var ct = DateTimeOffset.FromUnixTimeSeconds(batch.CompletionTime).ToString("dd MMM yy");
+            var completionDate = DateTimeOffset.FromUnixTimeSeconds(batch.CompletionTime).ToString("dd MMM yy");
 
             var item = new CompleteItemViewModel(_messenger)
             {
                 CompletedTasks = batch.TaskCompletedCount,
                 BatchId = batch.BatchId,
                 Data = batch,
-                UpdateDate = ct,
+                UpdateDate = completionDate,
                 HasError = batch.Status == SolroVan.BatchStatus.Errored,
                 ErrorMessage = batch.ErrorDescription,
             };
