@@ -20,7 +20,7 @@ namespace Flow_Capture_Connect.UI.Settings
         private void HandleTextChanged(TextBox textBox)
         {
             // Any other data context, or none, leaves the typed text unrecorded.
-            if ((textBox.DataContext) is ColorProfileViewModel colorProfileViewModel)
+            if (textBox.DataContext is ColorProfileViewModel colorProfileViewModel)
             {
                 // Set on every keystroke, including when the box is emptied.
                 colorProfileViewModel.NewProfileId = textBox.Text;

@@ -237,7 +237,7 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
         /// Gets all the selected <see cref="DirectoryFileViewModel"/>s, and returns their ids
         /// </summary>
         /// <returns>A enumerable of `DirectoryFileViewModel` Id</returns>
-        public IEnumerable<string> GetSelectedFileItems()
+        public IEnumerable<string> GetSelectedFileIds()
         {
             var selectedFileItems = Items
                         .OfType<DirectoryFileViewModel>()

@@ -140,11 +140,10 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
                 return MileTraModel.MileTra_GetProductionPoster(productionId);
             });
 
-            if (result.Item1 == null)
+            if (result.image == null)
                 return null;
 
-            var decodedImage = DecodeImage(result.Item1);
-            return decodedImage;
+            return DecodeImage(result.image);
         }
 
         /// <summary>
@@ -211,7 +210,7 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
             ShowLoadingIndicator();
             // The fetch runs off the UI thread so the loading placeholders stay visible and the UI
             // stays responsive.
-            var response = await Task.Run<(dormebex_project_t[] projects, dormebex_asset_t[] assets, dormebex_breadcrumb_t[] breadcrumb)>(() =>
+            var response = await Task.Run(() =>
             {
                 MileTraModel.RegisterSignalHandlers();
                 return MileTraModel.MileTra_GetProjectsAndAssets(parentId, parentIsGroup);
@@ -299,11 +298,10 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
             });
 
             // A null buffer or a zero length both count as no thumbnail.
-            if (result.Item1 == null || result.Item2 == 0)
+            if (result.image == null || result.length == 0)
                 return null;
 
-            var decodedImage = DecodeImage(result.Item1);
-            return decodedImage;
+            return DecodeImage(result.image);
         }
 
         /// <summary>
@@ -481,7 +479,7 @@ namespace Flow_Capture_Connect.UI.Elements.FileExplorer
 
                 // All four selection kinds go into one request, so a mixed selection is downloaded
                 // together.
-                downloadFilesModel.Files.AddRange(DirectoryListViewModel.GetSelectedFileItems());
+                downloadFilesModel.Files.AddRange(DirectoryListViewModel.GetSelectedFileIds());
                 downloadFilesModel.Projects.AddRange(DirectoryListViewModel.GetSelectedFolderIds());
                 downloadFilesModel.Productions.AddRange(DirectoryListViewModel.GetSelectedProductionIds());
                 downloadFilesModel.Companies.AddRange(DirectoryListViewModel.GetSelectedCompanyIds());
