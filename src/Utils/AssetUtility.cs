@@ -15,7 +15,7 @@ public static class AssetUtility {
         if (duration >= 3600) {
             // Yay! Hours? Wow!
             int hours = (int)(duration / 3600);
-            double remainingSeconds = Math.Round((duration - hours * 3600));
+            double remainingSeconds = Math.Round(duration - hours * 3600);
 
 
             // Once there are hours, leftover seconds are dropped whenever at least a minute
@@ -31,7 +31,7 @@ public static class AssetUtility {
             // At least a full minute. Get minutes and seconds as logical.
             int minutes = (int)(duration / 60);
             // The duration is already rounded, so 119.6 gives "2m 0s".
-            string seconds = ((int)Math.Round((duration - minutes * 60))).ToString();
+            string seconds = ((int)Math.Round(duration - minutes * 60)).ToString();
             return $"{minutes}m {seconds}s";
         } else {
             return $"{Math.Round(duration)}s";
